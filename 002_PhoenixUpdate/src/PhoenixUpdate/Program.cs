@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+using PhoenixUpdate.GUI;
+
+namespace PhoenixUpdate
+{
+    static class Program
+    {
+        /// <summary>
+        /// Point d'entrée principal de l'application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new fr_Main());
+        }
+    }
+}

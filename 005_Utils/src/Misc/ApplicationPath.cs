@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+
+namespace Utils.Misc
+{
+    public static class ApplicationPath
+    {
+        #region Propriétés
+        public static string CommandLine
+        {
+            get
+            {
+                return System.Environment.CommandLine;
+            }
+        }
+
+        public static string CommandPath
+        {
+            get
+            {
+                string[] args = System.Environment.GetCommandLineArgs();
+                // The first argument is used rather than the raw command line, so arguments cannot
+                // shift the cut.
+                string commandLine = args[0];
+
+                return GetDirectoryFrom(commandLine);
+            }
+        }
+        #endregion
+
+        public static string GetDirectoryFrom(string _Path)
+        {
+            // A backslash at position 0 is not cut, so the path is returned whole apart from
+            // quotes.
+            int pos = _Path.LastIndexOf("\\");
+            if (pos > 0)
+            {
+                _Path = _Path.Remove(pos);
+            }
+
+            return _Path.Trim(new char[] { '\"' });
+        }
+    }
+}
