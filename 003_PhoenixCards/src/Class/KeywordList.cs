@@ -69,7 +69,7 @@ namespace PhoenixCards.Class
                     }
                 }
 
-                Log.Instance.Write("Loading of the keywords", this, LogType.MESSAGE);
+                Log.Instance.Write("Loading of the keywords", this, LogType.Information);
 
                 // The file is opened read-write but is only read here. Saves later write through
                 // the path, not through this stream, which the finally block closes.
@@ -144,7 +144,7 @@ namespace PhoenixCards.Class
                 if (m_Keywords.Contains(_KeywordFamily))
                 {
                     Log.Instance.Write(string.Format("This family \"{0}\" already exists. Impossible to add"
-                                       , _KeywordFamily), this, LogType.ERR);
+                                       , _KeywordFamily), this, LogType.Error);
                     return;
                 }
 
@@ -173,14 +173,14 @@ namespace PhoenixCards.Class
                 // memory and disk still agree.
                 m_XmlDocument.Save(m_XmlPath);
 
-                Log.Instance.Write(string.Format("The keyword \"{0}\" is added into the file!", _Keyword), this, LogType.MESSAGE);
+                Log.Instance.Write(string.Format("The keyword \"{0}\" is added into the file!", _Keyword), this, LogType.Information);
 
                 m_Keywords.Add(_KeywordFamily, _Keyword);
                 m_RefreshList();
             }
             catch (Exception exception)
             {
-                Log.Instance.Write(exception, this, LogType.ERR);
+                Log.Instance.Write(exception, this, LogType.Error);
                 throw;
             }
         }
@@ -200,7 +200,7 @@ namespace PhoenixCards.Class
 
                 if (keywords == null)
                 {
-                    Log.Instance.Write("The keywords string is null!", this, LogType.ERR);
+                    Log.Instance.Write("The keywords string is null!", this, LogType.Error);
                     keywords = "";
                 }
 
@@ -250,7 +250,7 @@ namespace PhoenixCards.Class
                     {
                         // Delete the family
                         m_XmlDocument["Highlight"].RemoveChild(node);
-                        Log.Instance.Write(string.Format("The keyword family \"{0}\" deleted", _KeywordFamily), this, LogType.MESSAGE);
+                        Log.Instance.Write(string.Format("The keyword family \"{0}\" deleted", _KeywordFamily), this, LogType.Information);
                         // Save the file
                         m_XmlDocument.Save(m_XmlPath);
                         // Remove this item from the table
@@ -258,7 +258,7 @@ namespace PhoenixCards.Class
                         catch (Exception exception)
                         {
                             Log.Instance.Write(string.Format("Keyword family \"{0}\" not deleted from the memory array! [{1}]",
-                                               _KeywordFamily, exception.Message), this, LogType.ERR);
+                                               _KeywordFamily, exception.Message), this, LogType.Error);
                         }
                         // A second Remove of a key that is already absent does nothing on a
                         // Hashtable.
@@ -269,7 +269,7 @@ namespace PhoenixCards.Class
                     }
                 }
 
-                Log.Instance.Write(string.Format("The keyword family \"{0}\" does not exist", _KeywordFamily), this, LogType.ERR);
+                Log.Instance.Write(string.Format("The keyword family \"{0}\" does not exist", _KeywordFamily), this, LogType.Error);
                 // The document is saved even when no family matched.
                 m_XmlDocument.Save(m_XmlPath);
             }

@@ -116,7 +116,7 @@ namespace PhoenixCards.Class
                         + " AND came_to_rdv = FALSE AND Debut < DATE()-1 ;";
                     return (int)SqlManager.ExecuteScalar();
                 }
-                catch (Exception ex) { Log.Instance.Write(ex, this, LogType.ERROR); return -1; }
+                catch (Exception ex) { Log.Instance.Write(ex, this, LogType.Error); return -1; }
             }
         }
 

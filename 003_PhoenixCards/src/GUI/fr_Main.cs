@@ -1955,7 +1955,7 @@ namespace PhoenixCards.GUI
 			}
 			catch (Exception ex)
 			{
-				Log.Instance.Write(string.Format("Impossible to load the macros [error={0}]", ex.Message), this, LogType.WARNING);
+				Log.Instance.Write(string.Format("Impossible to load the macros [error={0}]", ex.Message), this, LogType.Warning);
 			}
 		}
 
@@ -2120,7 +2120,7 @@ namespace PhoenixCards.GUI
 			}
 			catch(Exception excpt)
 			{
-				Utils.Logs.Log.Instance.Write(excpt.Message, this, Utils.Logs.LogType.ERROR);
+				Utils.Logs.Log.Instance.Write(excpt.Message, this, Utils.Logs.LogType.Error);
 				MessageBox.Show("Impossible de supprimer le patient.\r\n" + excpt.Message,
 								"Erreur",
 								MessageBoxButtons.OK,
@@ -2343,7 +2343,7 @@ namespace PhoenixCards.GUI
 					"Erreur",
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Error);
-				Utils.Logs.Log.Instance.Write(ex, this, LogType.ERROR);
+				Utils.Logs.Log.Instance.Write(ex, this, LogType.Error);
 			}
 		}
 
@@ -2467,7 +2467,7 @@ namespace PhoenixCards.GUI
 					"Erreur",
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Error);
-				Log.Instance.Write(ex, this, LogType.ERROR);
+				Log.Instance.Write(ex, this, LogType.Error);
 			}
 		}
 
@@ -2511,7 +2511,7 @@ namespace PhoenixCards.GUI
 					"Erreur",
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Error);
-				Log.Instance.Write(excpt, this, LogType.ERROR);
+				Log.Instance.Write(excpt, this, LogType.Error);
 			}
 		}
 
@@ -2611,7 +2611,7 @@ namespace PhoenixCards.GUI
 				}
 				catch (Exception excpt)
 				{
-					Utils.Logs.Log.Instance.Write(excpt.Message, this, Utils.Logs.LogType.ERROR);
+					Utils.Logs.Log.Instance.Write(excpt.Message, this, Utils.Logs.LogType.Error);
 					MessageBox.Show("Une erreur est survenue lors de l'ajout d'une photo.\r\n" + excpt.Message,
 						"Erreur",
 						MessageBoxButtons.OK,
@@ -2650,7 +2650,7 @@ namespace PhoenixCards.GUI
 					"Erreur",
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Error);
-				Log.Instance.Write(excpt, this, LogType.ERROR);
+				Log.Instance.Write(excpt, this, LogType.Error);
 			}
 		}
 
@@ -3137,7 +3137,7 @@ namespace PhoenixCards.GUI
 					"Erreur",
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Error);
-				Utils.Logs.Log.Instance.Write(excpt, this, Utils.Logs.LogType.ERROR);
+				Utils.Logs.Log.Instance.Write(excpt, this, Utils.Logs.LogType.Error);
 				return false;
 			}
 		}
@@ -3299,7 +3299,7 @@ namespace PhoenixCards.GUI
             }
             catch (Exception excpt)
             {
-                Log.Instance.Write(excpt, this, LogType.ERROR);
+                Log.Instance.Write(excpt, this, LogType.Error);
             }
             // The label is emptied again just below when Debt is 0, so it only ever shows a
             // non-zero debt.
@@ -3531,7 +3531,7 @@ namespace PhoenixCards.GUI
 			}
 			catch (Exception ex)
 			{
-				Log.Instance.Write(ex, this, LogType.ERROR);
+				Log.Instance.Write(ex, this, LogType.Error);
 			}
 		}
 

@@ -60,7 +60,7 @@ namespace PhoenixCards.Presenter
 				return lResultItem;
 			}
 			catch(Exception ex)
-			{Log.Instance.Write(ex, this, LogType.ERROR); throw ex;}
+			{Log.Instance.Write(ex, this, LogType.Error); throw ex;}
 		}
 		#endregion
 		#region Public Properties

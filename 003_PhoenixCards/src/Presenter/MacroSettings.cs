@@ -102,7 +102,7 @@ namespace PhoenixCards.Presenter
 				// The list is updated only after a successful save, so a failed save leaves memory
 				// unchanged.
 				Log.Instance.Write(String.Format("The macro \"{0}\" added into the file!", lMacroToAdd.Title), 
-					this, LogType.INFORMATION);
+					this, LogType.Information);
 				m_Macros.Add(lMacroToAdd);
 			}
 			catch(Exception ex)
@@ -128,7 +128,7 @@ namespace PhoenixCards.Presenter
 						// after the first match.
 						m_XmlDocument["Macros"].RemoveChild(lChildNode);
 						Log.Instance.Write(String.Format("The macro \"{0}\" deleted", lMacroToRemove.Title), 
-							this, LogType.INFORMATION);
+							this, LogType.Information);
 						m_XmlDocument.Save(m_Viewer.XmlPath);
 						// Macro is compared by value, so the list entry with the same title and
 						// text is removed.
@@ -145,7 +145,7 @@ namespace PhoenixCards.Presenter
 			}
 			catch(Exception ex)
 			{
-				Log.Instance.Write(ex, this, LogType.ERROR);
+				Log.Instance.Write(ex, this, LogType.Error);
 				throw;
 			}
 		}
@@ -161,7 +161,7 @@ namespace PhoenixCards.Presenter
 				try 
 				{
 					if(_log)
-						Log.Instance.Write("The frame is loading the business data", this, LogType.INFORMATION);
+						Log.Instance.Write("The frame is loading the business data", this, LogType.Information);
 					// Opened read-write while loading, so the load fails if another process holds
 					// the file.
 					lFileStream = File.Open(m_Viewer.XmlPath, FileMode.Open, FileAccess.ReadWrite);
@@ -169,7 +169,7 @@ namespace PhoenixCards.Presenter
 					m_LoadMacros();
 				}
 				catch(Exception ex)
-				{Log.Instance.Write(ex, this, LogType.ERROR); throw;}
+				{Log.Instance.Write(ex, this, LogType.Error); throw;}
 				finally
 				{
 					if(lFileStream != null)
@@ -198,7 +198,7 @@ namespace PhoenixCards.Presenter
 					m_LoadMacros();
 				}
 				catch(Exception ex)
-				{Log.Instance.Write(ex, this, LogType.ERROR); throw;}
+				{Log.Instance.Write(ex, this, LogType.Error); throw;}
 				finally
 				{
 					// Closing the file stream closes the file without disposing the writer; the
@@ -248,7 +248,7 @@ namespace PhoenixCards.Presenter
 			foreach(XmlNode lMacroNode in lMacroXmlNodeList)
 				if(lMacroNode["Title"].InnerText == _Title)
 				{
-					Log.Instance.Write(String.Format("The macro \"{0}\" found", _Title), this, LogType.INFORMATION);
+					Log.Instance.Write(String.Format("The macro \"{0}\" found", _Title), this, LogType.Information);
 					lMacro.Title = lMacroNode["Title"].InnerText;
 					lMacro.Value = lMacroNode["Value"].InnerText;
 					_Macro = lMacro;

@@ -359,7 +359,7 @@ namespace PhoenixDLL.Class
                 }
                 catch (Exception _Exception)
                 {
-                    Log.Instance.Write(_Exception.Message,this, LogType.INFO|LogType.ERROR);
+                    Log.Instance.Write(_Exception.Message,this, LogType.Information|LogType.Error);
                     throw;
                 }
                 

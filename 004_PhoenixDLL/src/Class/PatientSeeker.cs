@@ -34,17 +34,17 @@ namespace PhoenixDLL.Class
             }
             catch (System.Data.OleDb.OleDbException oleDbEx)
             {
-                Log.Instance.Write(oleDbEx, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(oleDbEx, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
             catch (InvalidOperationException inopEx)
             {
-                Log.Instance.Write(inopEx, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(inopEx, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
             catch (Exception Ex)
             {
-                Log.Instance.Write(Ex, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(Ex, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
         }
@@ -75,17 +75,17 @@ namespace PhoenixDLL.Class
             }
             catch (System.Data.OleDb.OleDbException oleDbEx)
             {
-                Log.Instance.Write(oleDbEx, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(oleDbEx, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
             catch (InvalidOperationException inopEx)
             {
-                Log.Instance.Write(inopEx, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(inopEx, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
             catch (Exception Ex)
             {
-                Log.Instance.Write(Ex, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(Ex, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
         }
@@ -123,17 +123,17 @@ namespace PhoenixDLL.Class
             }
             catch (System.Data.OleDb.OleDbException oleDbEx)
             {
-                Log.Instance.Write(oleDbEx, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(oleDbEx, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
             catch (InvalidOperationException inopEx)
             {
-                Log.Instance.Write(inopEx, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(inopEx, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
             catch (Exception Ex)
             {
-                Log.Instance.Write(Ex, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(Ex, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
         }
@@ -163,17 +163,17 @@ namespace PhoenixDLL.Class
             }
             catch (System.Data.OleDb.OleDbException oleDbEx)
             {
-                Log.Instance.Write(oleDbEx, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(oleDbEx, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
             catch (InvalidOperationException inopEx)
             {
-                Log.Instance.Write(inopEx, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(inopEx, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
             catch (Exception Ex)
             {
-                Log.Instance.Write(Ex, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(Ex, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
         }
@@ -200,17 +200,17 @@ namespace PhoenixDLL.Class
             }
             catch (System.Data.OleDb.OleDbException oleDbEx)
             {
-                Log.Instance.Write(oleDbEx, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(oleDbEx, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
             catch (InvalidOperationException inopEx)
             {
-                Log.Instance.Write(inopEx, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(inopEx, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
             catch (Exception Ex)
             {
-                Log.Instance.Write(Ex, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(Ex, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
         }
@@ -237,17 +237,17 @@ namespace PhoenixDLL.Class
             }
             catch (System.Data.OleDb.OleDbException oleDbEx)
             {
-                Log.Instance.Write(oleDbEx, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(oleDbEx, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
             catch (InvalidOperationException inopEx)
             {
-                Log.Instance.Write(inopEx, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(inopEx, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
             catch (Exception Ex)
             {
-                Log.Instance.Write(Ex, typeof(PatientSeeker), LogType.Ex);
+                Log.Instance.Write(Ex, typeof(PatientSeeker), LogType.EXCEPTION);
                 throw;
             }
         }

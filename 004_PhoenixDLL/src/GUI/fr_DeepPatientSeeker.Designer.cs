@@ -202,7 +202,7 @@ namespace PhoenixDLL.GUI
             catch (Exception ex)
             {
                 MessageBox.Show("L'affichega pourrait être corrompu!", "Attention", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                Log.Instance.Write(ex, this, LogType.ERROR);
+                Log.Instance.Write(ex, this, LogType.Error);
             }
         }
         #endregion
@@ -353,7 +353,7 @@ namespace PhoenixDLL.GUI
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Log.Instance.Write(ex, this, LogType.ERROR);
+                Log.Instance.Write(ex, this, LogType.Error);
             }
         }
 

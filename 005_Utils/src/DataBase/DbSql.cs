@@ -1,4 +1,3 @@
-using Utils.Design;
 
 namespace Utils.DataBase
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.IO;
-using Utils.Design;
 using Utils.Logs;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using Utils.Design;
 using Utils.Logs;
 
 namespace Utils.DataBase

@@ -354,9 +354,9 @@ namespace Utils.Logs
 			{
 				string CommandLine = this.CommandLine;
 
-				// Cuts at the last backslash in the full command line, so a backslash in an
-				// argument moves the cut into the arguments.
-				CommandLine = CommandLine.Remove(CommandLine.LastIndexOf("\\"));
+				// Cuts at the last backslash (or slash, under Mono) in the full command line, so a
+				// separator in an argument moves the cut into the arguments.
+				CommandLine = CommandLine.Remove(CommandLine.LastIndexOfAny(new char[] { '\\', '/' }));
 
 				CommandLine = CommandLine.Trim(new char[] { '\"' });
 

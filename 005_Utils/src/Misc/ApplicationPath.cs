@@ -30,9 +30,9 @@ namespace Utils.Misc
 
         public static string GetDirectoryFrom(string _Path)
         {
-            // A backslash at position 0 is not cut, so the path is returned whole apart from
-            // quotes.
-            int pos = _Path.LastIndexOf("\\");
+            // A backslash (or slash, under Mono) at position 0 is not cut, so the path is returned
+            // whole apart from quotes.
+            int pos = _Path.LastIndexOfAny(new char[] { '\\', '/' });
             if (pos > 0)
             {
                 _Path = _Path.Remove(pos);

@@ -263,10 +263,10 @@ namespace PhoenixDLL.Class.Managers {
                 SqlManager.Parameters.Add("[_ID]", OleDbType.Integer).Value = _ID;
                 nbLine = SqlManager.ExecuteSqlProcedure(ref returnValue);
             } catch (OleDbException err) {
-                Log.Instance.Write(err.Message,this,LogType.ERREUR);
+                Log.Instance.Write(err.Message,this,LogType.Error);
                 throw;
             } catch (InvalidOperationException err) {
-                Log.Instance.Write(err.Message, this, LogType.ERREUR);
+                Log.Instance.Write(err.Message, this, LogType.Error);
                 throw;
             }
             if (nbLine > 0) {
@@ -332,7 +332,7 @@ namespace PhoenixDLL.Class.Managers {
             } catch (OleDbException) {
                 throw;
             } catch (InvalidOperationException err) {
-                Log.Instance.Write(err.Message, this, LogType.ERREUR);
+                Log.Instance.Write(err.Message, this, LogType.Error);
                 throw;
             }
             if (nbLine > 0) {
@@ -359,7 +359,7 @@ namespace PhoenixDLL.Class.Managers {
             } catch (OleDbException) {
                 throw;
             } catch (InvalidOperationException err) {
-                Log.Instance.Write(err.Message, this, LogType.ERREUR);
+                Log.Instance.Write(err.Message, this, LogType.Error);
                 throw;
             }
         }
@@ -377,7 +377,7 @@ namespace PhoenixDLL.Class.Managers {
             } catch (OleDbException) {
                 throw;
             } catch (InvalidOperationException err) {
-                Log.Instance.Write(err.Message, this, LogType.ERREUR);
+                Log.Instance.Write(err.Message, this, LogType.Error);
                 throw;
             }
         }
@@ -457,7 +457,7 @@ namespace PhoenixDLL.Class.Managers {
             } catch (OleDbException) {
                 throw;
             } catch (InvalidOperationException err) {
-                Log.Instance.Write(err.Message, this, LogType.ERREUR);
+                Log.Instance.Write(err.Message, this, LogType.Error);
                 throw;
             }
         }
@@ -560,10 +560,10 @@ namespace PhoenixDLL.Class.Managers {
                 SqlManager.ExecuteNonQueryProcedure(ref val);
                 IDPatient = (int)(val);
             } catch (OleDbException err) {
-                Log.Instance.Write(err.Message, this, LogType.ERREUR);
+                Log.Instance.Write(err.Message, this, LogType.Error);
                 throw;
             } catch (InvalidOperationException err) {
-                Log.Instance.Write(err.Message, this, LogType.ERREUR);
+                Log.Instance.Write(err.Message, this, LogType.Error);
                 throw;
             }
         }
@@ -578,7 +578,7 @@ namespace PhoenixDLL.Class.Managers {
             } catch (OleDbException) {
                 throw;
             } catch (InvalidOperationException err) {
-                Log.Instance.Write(err.Message, this, LogType.ERREUR);
+                Log.Instance.Write(err.Message, this, LogType.Error);
                 throw;
             }
         }
@@ -659,7 +659,7 @@ namespace PhoenixDLL.Class.Managers {
                 } else if (type.GetType() == typeof(float)) {
                     m_patient.vDette = (int)(float)type;
                 } else {
-                    Log.Instance.Write("Problème de casting de la dette (" + type.GetType().ToString() + " to int)", this, LogType.WARNING);
+                    Log.Instance.Write("Problème de casting de la dette (" + type.GetType().ToString() + " to int)", this, LogType.Warning);
                 }
 
                 // Honoraire follows the same conversion rules as the debt. An unmatched type
@@ -670,7 +670,7 @@ namespace PhoenixDLL.Class.Managers {
                 } else if (type.GetType() == typeof(float)) {
                     m_patient.Honoraire = (int)(float)type;
                 } else {
-                    Log.Instance.Write("Problème de casting de la dette (" + type.GetType().ToString() + " to int)", this, LogType.WARNING);
+                    Log.Instance.Write("Problème de casting de la dette (" + type.GetType().ToString() + " to int)", this, LogType.Warning);
                 }
                 return m_patient;
             } else {

@@ -99,7 +99,7 @@ namespace PhoenixDLL.Class.Managers
             }
             catch (Exception ex)
             {
-                Log.Instance.Write(ex.Message, this, LogType.Ex);
+                Log.Instance.Write(ex.Message, this, LogType.EXCEPTION);
                 throw;
             }
         }
@@ -119,7 +119,7 @@ namespace PhoenixDLL.Class.Managers
             }
             catch (Exception ex)
             {
-                Log.Instance.Write(ex.Message, this, LogType.Ex);
+                Log.Instance.Write(ex.Message, this, LogType.EXCEPTION);
                 throw;
             }
         }

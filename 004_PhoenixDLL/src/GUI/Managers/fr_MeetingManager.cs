@@ -76,13 +76,13 @@ namespace PhoenixDLL.GUI.Managers
                     MessageBox.Show("Il est impossible d'effacer cette entrée...\r\n(" + ex.Message + ")",
                         "Asterisk", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
-                    Utils.Logs.Log.Instance.Write(ex.Message, this, Utils.Logs.LogType.Ex);
+                    Utils.Logs.Log.Instance.Write(ex.Message, this, Utils.Logs.LogType.EXCEPTION);
                 }
                 else
                 {
                     MessageBox.Show("Une erreur est survenue (" + ex.Message + ")",
                         "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Utils.Logs.Log.Instance.Write(ex.Message, this, Utils.Logs.LogType.Ex);
+                    Utils.Logs.Log.Instance.Write(ex.Message, this, Utils.Logs.LogType.EXCEPTION);
                 }
             }
             finally

@@ -54,13 +54,13 @@ namespace PhoenixDLL.GUI.Managers
                     MessageBox.Show("Il est impossible d'effacer cette entrée...\r\n(" + ex.Message + ")",
                         "Asterisk", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
-                    Log.Instance.Write(ex.Message, this, LogType.Ex);
+                    Log.Instance.Write(ex.Message, this, LogType.EXCEPTION);
                 }
                 else
                 {
                     MessageBox.Show("Une erreur est survenue (" + ex.Message + ")",
                         "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Log.Instance.Write(ex.Message, this, LogType.Ex);
+                    Log.Instance.Write(ex.Message, this, LogType.EXCEPTION);
                 }
             }
             finally
