@@ -289,11 +289,12 @@ namespace Utils.Logs
 					Directory.CreateDirectory(sCreateDir);
 				}
 
-				// The last path returned by GetFiles is treated as the current log; that ordering
-				// is not guaranteed.
+				// The last path is treated as the current log: GetFiles gives no order, so the
+				// paths are sorted as Log.wlg, Log_1.wlg, ..., Log_10.wlg.
 				if (Directory.GetFiles(CommandPath + "\\Log\\").Length != 0)
 				{
 					string[] str = Directory.GetFiles(CommandPath + "\\Log\\");
+					Array.Sort(str, (a, b) => a.Length != b.Length ? a.Length - b.Length : string.CompareOrdinal(a, b));
 					FileInfo fLog = new FileInfo(str[str.Length - 1]);
 
 					// Rolls over past 250000 bytes; the new name uses the file count, so with
