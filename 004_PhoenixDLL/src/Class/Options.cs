@@ -10,7 +10,6 @@ using System.Drawing.Design;
 using Utils.Logs;
 using Utils.Misc;
 using Components.TypeEditors;
-using Utils.Findament.Collections;
 using Components.TypeEditors.GUI;
 
 using PhoenixNews.GUI;

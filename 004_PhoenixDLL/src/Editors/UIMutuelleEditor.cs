@@ -3,7 +3,6 @@ using System.Drawing.Design;
 
 namespace PhoenixDLL.Editors
 {
-    using PhoenixDLL.Class.Collections;
     using PhoenixDLL.GUI.Seekers;
     using PhoenixDLL.Class.Managers;
     using System;
