@@ -1,0 +1,124 @@
+using System;
+using System.Windows.Forms;
+using System.ComponentModel;
+using Utils.Logs;
+
+using PhoenixDLL.GUI.Managers.Root;
+using PhoenixDLL.Class.Managers;
+
+namespace PhoenixDLL.GUI.Managers
+{
+    /// <summary>
+    /// Dialog that adds, updates or deletes a mutuelle (honoraire), depending on vUse, through the inherited
+    /// property grid.
+    /// </summary>
+    public class fr_MutuelleManager : fr_RootManager
+    {
+        #region Designer
+
+
+        private IContainer components;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new Container();
+        }
+
+
+        #endregion
+
+
+        #region Constructor
+
+        private MutuelleManager vMutuelleManager = new MutuelleManager();
+        
+        public fr_MutuelleManager()
+        {
+            InitializeComponent();
+        }
+
+
+        #endregion
+
+
+        #region Methode
+
+        /// <summary>
+        /// DialogResult becomes OK only when the manager call returns without throwing.
+        /// </summary>
+        protected override void ProcessOK()
+        {
+            try
+            {
+                switch (vUse)
+                {
+                    case Use.Update:
+                        vMutuelleManager.Update();
+                        DialogResult = DialogResult.OK;
+                        break;
+                    case Use.Delete:
+                        vMutuelleManager.Delete();
+                        DialogResult = DialogResult.OK;
+                        break;
+                    case Use.Add:
+                        vMutuelleManager.Add();
+                        DialogResult = DialogResult.OK;
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                // A failed delete gets its own message. Both kinds of failure are logged as
+                // warnings.
+                if (vUse == Use.Delete)
+                {
+                    MessageBox.Show("Il est impossible d'effacer cette entrée...\r\n(" + ex.Message + ")", "Asterisk", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    Log.Instance.Write(ex.Message, this, LogType.Warning);
+                }
+                else
+                {
+                    MessageBox.Show("Une erreur est survenue (" + ex.Message + ")", "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    Log.Instance.Write(ex.Message, this, LogType.Warning);
+                }
+            }
+            finally
+            {
+                // The form closes whether or not the action succeeded.
+                Close();
+            }
+        }
+
+
+        #endregion
+
+
+        #region Properties
+
+
+        /// <summary>
+        /// Setting the manager also shows it in the property grid, so the grid edits this same
+        /// instance.
+        /// </summary>
+        public MutuelleManager Manager
+        {
+            get { return vMutuelleManager; }
+            set
+            {
+                vMutuelleManager = value;
+                pg_PropertyGrid.SelectedObject = Manager;
+            }
+        }
+
+
+        #endregion
+    }
+}
