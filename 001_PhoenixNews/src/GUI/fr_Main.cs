@@ -13,8 +13,6 @@ namespace PhoenixNews.GUI
 	}
 	public class fr_Main : System.Windows.Forms.Form
 	{
-		private const string RSSURL = "http://www.suite-project.example/blog/?feed=rss2";
-
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.SplitContainer sc_SplitContainer;
 		private System.Windows.Forms.TreeView tv_List;
@@ -310,7 +308,7 @@ namespace PhoenixNews.GUI
 			NewsReader reader = null;
 			try
 			{
-				reader = new NewsReader(RSSURL);
+				reader = new NewsReader(Properties.Settings.Default.RSSURL);
 				reader.LoadNews();
 
 				switch (ViewMode)

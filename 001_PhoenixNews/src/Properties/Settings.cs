@@ -15,5 +15,15 @@ namespace PhoenixNews.Properties
 				return defaultInstance;
 			}
 		}
+
+		[System.Configuration.ApplicationScopedSetting]
+		[System.Configuration.DefaultSettingValue("http://www.suite-project.example/blog/?feed=rss2")]
+		public string RSSURL
+		{
+			get
+			{
+				return ((string)(this["RSSURL"]));
+			}
+		}
 	}
 }
