@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 
 using Utils.Misc;
 using Utils.Logs;
-using PhoenixDLL.Class.Français;
 
 namespace PhoenixCards.Class
 {
