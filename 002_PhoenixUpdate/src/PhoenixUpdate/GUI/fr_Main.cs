@@ -11,7 +11,7 @@ namespace PhoenixUpdate.GUI
 
         public fr_Main()
         {
-            m_XmlUpdateManager = new XmlUpdateManager();
+            m_XmlUpdateManager = new XmlUpdateManager(Properties.Settings.Default.XmlPath);
             InitializeComponent();
         }
 

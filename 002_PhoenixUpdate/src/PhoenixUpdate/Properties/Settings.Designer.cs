@@ -14,5 +14,12 @@ namespace PhoenixUpdate.Properties {
         }
 
         #endregion
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(global::PhoenixUpdate.Class.XmlUpdateManager.DEFAULT_XMLPATH)]
+        public string XmlPath
+        {
+            get { return ((string)(this["XmlPath"])); }
+        }
     }
 }
