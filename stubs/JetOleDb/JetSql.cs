@@ -16,7 +16,7 @@ namespace JetOleDb
 		#region Dialect
 		/// <summary>
 		/// Jet SQL to SQLite. A leading "PARAMETERS [a] Type, [b] Type;" declares the binding order: [a], [b] in the
-		/// body become ?1, ?2 (_Order gets their names, else null and plain ? take the values in turn).
+		/// body become @p1, @p2 (_Order gets their names, else null and plain ? take the values in turn).
 		/// </summary>
 		internal static string Translate(string _Sql, out List<string> _Order)
 		{
@@ -70,7 +70,7 @@ namespace JetOleDb
 					if (c == '[')
 					{
 						int index = _Order == null ? -1 : _Order.IndexOf(value.ToLowerInvariant());
-						output.Append(index >= 0 ? "?" + (index + 1) : "[" + value + "]");
+						output.Append(index >= 0 ? "@p" + (index + 1) : "[" + value + "]");
 					}
 					else if (c == '#')
 						output.Append("'" + ToSqliteDate(DateTime.Parse(value, CultureInfo.InvariantCulture)) + "'");

@@ -76,9 +76,9 @@ namespace JetOleDb
 			for (int i = 0; i < vParameters.Count; i++)
 			{
 				SqliteParameter p = com.CreateParameter();
-				// Declared PARAMETERS are numbered ?1, ?2... in the translation; plain ? take the values in turn.
+				// Declared PARAMETERS are named @p1, @p2... in the translation; plain ? take the values in turn.
 				if (order != null)
-					p.ParameterName = "?" + (i + 1);
+					p.ParameterName = "@p" + (i + 1);
 				p.Value = JetSql.ToSqlite(vParameters[i].Value);
 				com.Parameters.Add(p);
 			}
@@ -89,8 +89,8 @@ namespace JetOleDb
 		{
 			using (SqliteCommand com = Connection.Sqlite.CreateCommand())
 			{
-				com.CommandText = "SELECT Body FROM SavedQueries WHERE Name = ?1 COLLATE NOCASE";
-				com.Parameters.Add(new SqliteParameter("?1", _Name.Trim()));
+				com.CommandText = "SELECT Body FROM SavedQueries WHERE Name = @Name COLLATE NOCASE";
+				com.Parameters.Add(new SqliteParameter("@Name", _Name.Trim()));
 				object body = com.ExecuteScalar();
 				if (body == null || body is DBNull)
 					throw new SqliteException((int)SQLiteErrorCode.Error, "The Microsoft Jet database engine cannot find the input table or query '" + _Name + "'.");
