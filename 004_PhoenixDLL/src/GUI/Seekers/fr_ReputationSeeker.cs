@@ -1,0 +1,131 @@
+using System;
+using System.Windows.Forms;
+
+using PhoenixDLL.Class.Managers;
+using PhoenixDLL.GUI.Managers;
+using PhoenixDLL.GUI.Seekers.Root;
+
+namespace PhoenixDLL.GUI.Seekers
+{
+	/// <summary>
+	/// Fenêtre permettant la recherche de réputations.
+	/// </summary>
+	public class fr_ReputationSeeker : fr_RootSeeker
+	{
+		#region Designer
+		private GroupBox gb_Name;
+		private TextBox tb_Name;
+
+		private void InitializeComponent()
+		{
+			this.gb_Name = new GroupBox();
+			this.tb_Name = new TextBox();
+			this.gb_Name.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// gb_Name
+			// 
+			this.gb_Name.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			this.gb_Name.Controls.Add(this.tb_Name);
+			this.gb_Name.Location = new System.Drawing.Point(3, 3);
+			this.gb_Name.Name = "gb_Name";
+			this.gb_Name.Size = new System.Drawing.Size(511, 52);
+			this.gb_Name.TabIndex = 0;
+			this.gb_Name.TabStop = false;
+			this.gb_Name.Text = "Réputation";
+			// 
+			// tb_Name
+			// 
+			this.tb_Name.Dock = DockStyle.Fill;
+			this.tb_Name.Name = "tb_Name";
+			this.tb_Name.TabIndex = 0;
+			this.tb_Name.KeyUp += new KeyEventHandler(this.KeyUp_TextBoxes);
+			this.tb_Name.TextChanged += new EventHandler(this.Event_TextChanged);
+			// 
+			// fr_ReputationSeeker
+			// 
+			this.Controls.Add(this.gb_Name);
+			this.Controls.SetChildIndex(this.gb_Name, 0);
+			this.Name = "fr_ReputationSeeker";
+			this.Text = "Recherche de réputations...";
+			this.gb_Name.ResumeLayout(false);
+			this.gb_Name.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+		#endregion
+
+		#region Constructor
+		public fr_ReputationSeeker()
+		{
+			InitializeComponent();
+		}
+		#endregion
+
+		#region Methods
+		/// <summary>
+		/// Cherche à la frappe en mode IsConformed; sinon la touche "ENTREE" lance la recherche.
+		/// </summary>
+		protected override void RefreshDGV()
+		{
+			if (SearchOption == SearchOption.IsConformed)
+			{
+				this.ProcessSeek();
+			}
+		}
+
+		private void ProcessSeek()
+		{
+			this.Seek("SEEK_Reputation", tb_Name.Text);
+			if (dgv_Results.Columns.Contains("Label"))
+				dgv_Results.Columns["Label"].HeaderText = "Réputation";
+		}
+
+		protected override void ExecuteDoubleClick()
+		{
+			if (dgv_Results.SelectedRows.Count < 1)
+				return;
+
+			vReputationManager = ReputationManager.Create((int)dgv_Results.SelectedRows[0].Cells["id_Reputation"].Value);
+			base.ExecuteDoubleClick();
+		}
+
+		/// <summary>
+		/// Ajoute une réputation par sa fenêtre de gestion, puis actualise la liste.
+		/// </summary>
+		protected override void ExecuteAdd()
+		{
+			fr_ReputationManager manager = new fr_ReputationManager();
+			manager.Manager = new ReputationManager();
+			manager.Use = Use.Add;
+			manager.ShowDialog();
+			this.ProcessSeek();
+		}
+
+		private void Event_TextChanged(object sender, EventArgs e)
+		{
+			this.RefreshDGV();
+		}
+
+		private void KeyUp_TextBoxes(object sender, KeyEventArgs e)
+		{
+			if (e.KeyData == Keys.Enter)
+			{
+				this.ProcessSeek();
+			}
+		}
+		#endregion
+
+		#region Accessors & Mutators
+		/// <summary>
+		/// Obtient la réputation choisie par l'utilisateur.
+		/// </summary>
+		public ReputationManager SelectedItem
+		{
+			get { return vReputationManager; }
+		}
+
+		private ReputationManager vReputationManager = new ReputationManager();
+		#endregion
+	}
+}
