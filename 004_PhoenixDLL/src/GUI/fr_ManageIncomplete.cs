@@ -368,7 +368,7 @@ namespace PhoenixDLL.GUI
             else if (sender == rb_TelPro)
                 Behind += "Telephone_Professionel LIKE \"\";";
             else if (sender == rb_Zip)
-                Behind += "Telephone_Professionel LIKE \"\";";
+                Behind += "Code_Postal LIKE \"\";";
             else if (sender == rb_Clear)
                 Behind = "";
 
