@@ -377,7 +377,7 @@ namespace PhoenixNews.GUI
 			catch (Exception)
 			{
 				foreach (Control c in Controls) c.Visible = false;
-				Size = new Size(350, 0);
+				ClientSize = new Size(350, 0);
 				Text = "Impossible de lire les nouvelles!";
 				MaximizeBox = false;
 				MinimizeBox = false;
