@@ -16,11 +16,12 @@ namespace JetOleDb
 		#region Dialect
 		/// <summary>
 		/// Jet SQL to SQLite. A leading "PARAMETERS [a] Type, [b] Type;" declares the binding order: [a], [b] in the
-		/// body become @p1, @p2 (_Order gets their names, else null and plain ? take the values in turn).
+		/// body become @p1, @p2 (_Order gets their names, else null and plain ? take the values in turn: _Count of them).
 		/// </summary>
-		internal static string Translate(string _Sql, out List<string> _Order)
+		internal static string Translate(string _Sql, out List<string> _Order, out int _Count)
 		{
 			_Order = null;
+			_Count = 0;
 			string sql = _Sql.Trim();
 			Match decl = Regex.Match(sql, @"^PARAMETERS\s+([^;]*);", IC);
 			if (decl.Success)
@@ -64,7 +65,7 @@ namespace JetOleDb
 						text.Append(sql[end]);
 						end++;
 					}
-					output.Append(Code(code.ToString()));
+					output.Append(Code(code.ToString(), ref _Count));
 					code.Clear();
 					string value = text.ToString();
 					if (c == '[')
@@ -84,16 +85,21 @@ namespace JetOleDb
 					i++;
 				}
 			}
-			output.Append(Code(code.ToString()));
+			output.Append(Code(code.ToString(), ref _Count));
+			if (_Order != null)
+				_Count = _Order.Count;
 			return output.ToString();
 		}
 
 		/// <summary>
 		/// The parts of the statement outside literals and [names].
 		/// </summary>
-		private static string Code(string _Code)
+		private static string Code(string _Code, ref int _Count)
 		{
 			string s = _Code;
+			foreach (char c in s)
+				if (c == '?')
+					_Count++;
 			s = Regex.Replace(s, @"\bDELETE\s+\*\s*FROM\b", "DELETE FROM", IC);
 			s = Regex.Replace(s, @"@@IDENTITY", "last_insert_rowid()", IC);
 			s = Regex.Replace(s, @"\bUCASE\s*\(", "UPPER(", IC);

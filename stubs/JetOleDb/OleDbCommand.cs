@@ -71,9 +71,14 @@ namespace JetOleDb
 				sql = SavedQuery(sql);
 
 			List<string> order;
+			int count;
+			string text = JetSql.Translate(sql, out order, out count);
+			// Jet binds the values by position and leaves out those beyond the query's parameters.
+			if (vParameters.Count < count)
+				throw new SqliteException((int)SQLiteErrorCode.Error, "No value given for one or more required parameters.");
 			SqliteCommand com = Connection.Sqlite.CreateCommand();
-			com.CommandText = JetSql.Translate(sql, out order);
-			for (int i = 0; i < vParameters.Count; i++)
+			com.CommandText = text;
+			for (int i = 0; i < count; i++)
 			{
 				SqliteParameter p = com.CreateParameter();
 				// Declared PARAMETERS are named @p1, @p2... in the translation; plain ? take the values in turn.
