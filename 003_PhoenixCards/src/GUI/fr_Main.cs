@@ -442,6 +442,8 @@ namespace PhoenixCards.GUI
 			this.ms_Menu.TabIndex = 0;
 			this.ms_Menu.Text = "menuStrip1";
 			this.ms_Menu.Visible = false;
+			// Mono gives a stretched strip a row of its own even while it is hidden, which pushes ts_Menu out of the panel.
+			this.ms_Menu.Stretch = false;
 			// 
 			// tsMenu_Fichier
 			// 
@@ -1086,6 +1088,9 @@ namespace PhoenixCards.GUI
 			this.tb_FicheMed.TabIndex = 1;
 			this.tb_FicheMed.Text = "";
 			this.tb_FicheMed.MouseClick += new System.Windows.Forms.MouseEventHandler(this.tb_FicheMed_MouseClick_1);
+			this.tb_FicheMed.MouseClick += new System.Windows.Forms.MouseEventHandler(this.tb_FicheMed_MouseClick);
+			this.tb_FicheMed.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tb_FicheMed_KeyUp);
+			this.tb_FicheMed.TextChanged += new System.EventHandler(this.Event_TextChanged);
 			// 
 			// tab_Prescription
 			// 
@@ -1924,7 +1929,7 @@ namespace PhoenixCards.GUI
 			this.tsb_SendMail.Visible = false;
 
 			this.ts_Menu.Visible = Options.Instance.PataMenu.SeekCancelVisible;
-			this.tsMenu_SeekCancel.Checked = Options.Instance.PataMenu.PageStyleVisible;
+			this.tsMenu_SeekCancel.Checked = Options.Instance.PataMenu.SeekCancelVisible;
 			this.tsMenu_Options.Visible = Options.Instance.OptionsMenuVisible;
 
 			// Clears the designer placeholder texts until patient data is loaded.
