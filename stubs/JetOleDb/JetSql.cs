@@ -36,7 +36,7 @@ namespace JetOleDb
 			}
 
 			// FORMAT("date text", "yyyy/mm/dd") compared with a date column: the date as the column stores it.
-			sql = Regex.Replace(sql, "FORMAT\\s*\\(\\s*\"([^\"]*)\"\\s*,\\s*\"[^\"]*\"\\s*\\)", m => "'" + FormatDate(m.Groups[1].Value) + "'", IC);
+			sql = Regex.Replace(sql, "\\bFORMAT\\s*\\(\\s*\"([^\"]*)\"\\s*,\\s*\"[^\"]*\"\\s*\\)", m => "'" + FormatDate(m.Groups[1].Value) + "'", IC);
 
 			StringBuilder output = new StringBuilder();
 			StringBuilder code = new StringBuilder();
