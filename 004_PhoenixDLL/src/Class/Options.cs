@@ -518,7 +518,7 @@ namespace PhoenixDLL.Class
         {
             get
             {
-                return vPrinterSettingsPrescriptions;
+                return vPrinterSettingsPrescriptions ?? (vPrinterSettingsPrescriptions = new PrinterSettings());
             }
 
             set
@@ -532,7 +532,7 @@ namespace PhoenixDLL.Class
         {
             get
             {
-                return vPrinterSettingsMeetings;
+                return vPrinterSettingsMeetings ?? (vPrinterSettingsMeetings = new PrinterSettings());
             }
 
             set
@@ -771,7 +771,11 @@ namespace PhoenixDLL.Class
         //Prescription
         private string vPrintPrescriptionHeader = "";
         private Font vPrintPrescriptionFont = new Font("Times New Roman", 8);
+        // Mono's PrinterSettings cannot be serialised (its resolution list is not Serializable), so
+        // the two printer settings stay out of the options file and start from the default printer.
+        [NonSerialized]
         private PrinterSettings vPrinterSettingsPrescriptions = new PrinterSettings();
+        [NonSerialized]
         private PrinterSettings vPrinterSettingsMeetings = new PrinterSettings();
 
         //Stata:
