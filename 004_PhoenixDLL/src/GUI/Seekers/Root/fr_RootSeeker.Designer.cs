@@ -81,7 +81,6 @@ namespace PhoenixDLL.GUI.Seekers.Root
 			this.dgv_Results.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
 			| System.Windows.Forms.AnchorStyles.Left)
 			| System.Windows.Forms.AnchorStyles.Right)));
-			this.dgv_Results.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
 			this.dgv_Results.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this.dgv_Results.Location = new System.Drawing.Point(3, 136);
 			this.dgv_Results.MultiSelect = false;
@@ -149,8 +148,6 @@ namespace PhoenixDLL.GUI.Seekers.Root
 			// 
 			// fr_RootSeeker
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.btn_Close;
 			this.ClientSize = new System.Drawing.Size(517, 712);
 			this.Controls.Add(this.gb_SearchOptions);
