@@ -442,8 +442,6 @@ namespace PhoenixCards.GUI
 			this.ms_Menu.TabIndex = 0;
 			this.ms_Menu.Text = "menuStrip1";
 			this.ms_Menu.Visible = false;
-			// Mono gives a stretched strip a row of its own even while it is hidden, which pushes ts_Menu out of the panel.
-			this.ms_Menu.Stretch = false;
 			// 
 			// tsMenu_Fichier
 			// 
@@ -1348,7 +1346,7 @@ namespace PhoenixCards.GUI
 			// 
 			this.tsc_Container.TopToolStripPanel.ContextMenuStrip = this.cms_MenuBar;
 			this.tsc_Container.TopToolStripPanel.Controls.Add(this.ts_Menu);
-			this.tsc_Container.TopToolStripPanel.Controls.Add(this.ms_Menu);
+			// ms_Menu stays hidden and out of the panel: Mono still gives a hidden strip room there, pushing ts_Menu out.
 			// 
 			// cms_MenuBar
 			// 
