@@ -14,6 +14,7 @@ using PhoenixDLL.GUI.Managers;
 using PhoenixDLL.GUI.Seekers;
 using Tests.PhoenixDLL.Data;
 using Utils.DataBase;
+using Utils.Misc;
 using Xunit;
 
 namespace Tests.PhoenixDLL.Seekers
@@ -304,7 +305,7 @@ namespace Tests.PhoenixDLL.Seekers
 				Assert.Equal(DialogResult.OK, new fr_Options().ShowDialog());
 				Check();
 				Assert.Equal(Color.Red, Options.Instance.DaysBackColor);
-				Assert.Equal(Color.Red.ToArgb(), ((Options)Utils.Misc.Serializer.Deserialize(RegistryManager.Option)).DaysBackColor.ToArgb());
+				Assert.Equal(Color.Red.ToArgb(), ((Options)Serializer.Deserialize(RegistryManager.Option)).DaysBackColor.ToArgb());
 			}
 			finally
 			{
