@@ -72,6 +72,27 @@ namespace PhoenixPrescription.GUI
 			this.btn_Save.Enabled = wHasDrugs;
 		}
 
+		private void PrintOrPreview(bool _Preview)
+		{
+			try
+			{
+				if (_Preview)
+				{
+					this.GetPrint().Preview();
+				}
+				else
+				{
+					this.GetPrint().Print();
+				}
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show("Impossible d'imprimer la prescription (" + ex.Message + ")",
+					"Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				Log.Instance.Write(ex, this, LogType.Error);
+			}
+		}
+
 		#endregion
 
 		#region Events
@@ -99,21 +120,12 @@ namespace PhoenixPrescription.GUI
 
 		private void Click_Preview(object sender, EventArgs e)
 		{
-			this.GetPrint().Preview();
+			this.PrintOrPreview(true);
 		}
 
 		private void Click_Print(object sender, EventArgs e)
 		{
-			try
-			{
-				this.GetPrint().Print();
-			}
-			catch (Exception ex)
-			{
-				MessageBox.Show("Impossible d'imprimer la prescription (" + ex.Message + ")",
-					"Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				Log.Instance.Write(ex, this, LogType.Error);
-			}
+			this.PrintOrPreview(false);
 		}
 
 		private void Click_Save(object sender, EventArgs e)
