@@ -3505,6 +3505,8 @@ namespace PhoenixCards.GUI
 				{
 					tb_FicheMed.SelectionColor = Color.Black;
 					tb_FicheMed.SelectionFont = new Font("Courier New", 10.0F, FontStyle.Regular);
+					Color wTokenColor = Color.Black;
+					FontStyle wTokenStyle = FontStyle.Regular;
 
 					
 					// The comparison is whole-token and case-insensitive. The break only leaves
@@ -3520,12 +3522,19 @@ namespace PhoenixCards.GUI
 							{
 								tb_FicheMed.SelectionColor = wColor;
 								tb_FicheMed.SelectionFont = new Font("Courier New", 10.0F, FontStyle.Bold);
+								wTokenColor = wColor;
+								wTokenStyle = FontStyle.Bold;
 								break;
 							}
 						}
 					}
 					
 					tb_FicheMed.SelectedText = lines[i];
+					// Mono does not style text inserted at an empty selection, so the inserted token is styled afterwards.
+					tb_FicheMed.Select(tb_FicheMed.SelectionStart - lines[i].Length, lines[i].Length);
+					tb_FicheMed.SelectionColor = wTokenColor;
+					tb_FicheMed.SelectionFont = new Font("Courier New", 10.0F, wTokenStyle);
+					tb_FicheMed.Select(tb_FicheMed.SelectionStart + lines[i].Length, 0);
 				}
 				#endregion
 
