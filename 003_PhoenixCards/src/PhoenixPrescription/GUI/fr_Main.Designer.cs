@@ -96,7 +96,7 @@ namespace PhoenixPrescription.GUI
 			this.btn_AddDrug.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.btn_AddDrug.Location = new System.Drawing.Point(6, 6);
 			this.btn_AddDrug.Name = "btn_AddDrug";
-			this.btn_AddDrug.Size = new System.Drawing.Size(150, 23);
+			this.btn_AddDrug.Size = new System.Drawing.Size(165, 23);
 			this.btn_AddDrug.TabIndex = 0;
 			this.btn_AddDrug.Text = "&Ajouter un médicament...";
 			this.btn_AddDrug.UseVisualStyleBackColor = true;
@@ -106,7 +106,7 @@ namespace PhoenixPrescription.GUI
 			// 
 			this.btn_RemoveDrug.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.btn_RemoveDrug.Enabled = false;
-			this.btn_RemoveDrug.Location = new System.Drawing.Point(162, 6);
+			this.btn_RemoveDrug.Location = new System.Drawing.Point(177, 6);
 			this.btn_RemoveDrug.Name = "btn_RemoveDrug";
 			this.btn_RemoveDrug.Size = new System.Drawing.Size(75, 23);
 			this.btn_RemoveDrug.TabIndex = 1;
