@@ -131,7 +131,7 @@ namespace Tests.PhoenixUpdate
             {
                 if (_OldPath == null) _Key.DeleteValue("Path", false);
                 else _Key.SetValue("Path", _OldPath);
-                _Key.Close();
+                // Not closed: under Mono, closing a handle to this key breaks RegistryManager's own open one.
             }
 
             Assert.False(_HasError, string.Concat(_Messages));
