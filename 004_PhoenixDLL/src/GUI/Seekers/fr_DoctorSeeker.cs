@@ -79,18 +79,7 @@ namespace PhoenixDLL.GUI.Seekers
 		#endregion
 
 		#region Methods
-		/// <summary>
-		/// Cherche à la frappe en mode IsConformed; sinon la touche "ENTREE" lance la recherche.
-		/// </summary>
-		protected override void RefreshDGV()
-		{
-			if (SearchOption == SearchOption.IsConformed)
-			{
-				this.ProcessSeek();
-			}
-		}
-
-		private void ProcessSeek()
+		protected override void ProcessSeek()
 		{
 			this.Seek("SEEK_Medecin", tb_Name.Text);
 			if (dgv_Results.Columns.Contains("Prenom"))
@@ -123,19 +112,6 @@ namespace PhoenixDLL.GUI.Seekers
 		{
 			vDoctorManager = new DoctorManager();
 			base.ExecuteDoubleClick();
-		}
-
-		private void Event_TextChanged(object sender, EventArgs e)
-		{
-			this.RefreshDGV();
-		}
-
-		private void KeyUp_TextBoxes(object sender, KeyEventArgs e)
-		{
-			if (e.KeyData == Keys.Enter)
-			{
-				this.ProcessSeek();
-			}
 		}
 		#endregion
 

@@ -63,18 +63,7 @@ namespace PhoenixDLL.GUI.Seekers
 		#endregion
 
 		#region Methods
-		/// <summary>
-		/// Cherche à la frappe en mode IsConformed; sinon la touche "ENTREE" lance la recherche.
-		/// </summary>
-		protected override void RefreshDGV()
-		{
-			if (SearchOption == SearchOption.IsConformed)
-			{
-				this.ProcessSeek();
-			}
-		}
-
-		private void ProcessSeek()
+		protected override void ProcessSeek()
 		{
 			this.Seek("SEEK_TypeMedicament", tb_Name.Text);
 			if (dgv_Results.Columns.Contains("Type"))
@@ -100,19 +89,6 @@ namespace PhoenixDLL.GUI.Seekers
 			manager.Use = Use.Add;
 			manager.ShowDialog();
 			this.ProcessSeek();
-		}
-
-		private void Event_TextChanged(object sender, EventArgs e)
-		{
-			this.RefreshDGV();
-		}
-
-		private void KeyUp_TextBoxes(object sender, KeyEventArgs e)
-		{
-			if (e.KeyData == Keys.Enter)
-			{
-				this.ProcessSeek();
-			}
 		}
 		#endregion
 

@@ -93,20 +93,9 @@ namespace PhoenixDLL.GUI.Seekers
 
 		#region Methods
 		/// <summary>
-		/// Cherche à la frappe en mode IsConformed; sinon la touche "ENTREE" lance la recherche.
-		/// </summary>
-		protected override void RefreshDGV()
-		{
-			if (SearchOption == SearchOption.IsConformed)
-			{
-				this.ProcessSeek();
-			}
-		}
-
-		/// <summary>
 		/// Seuls le nom, le prénom et la date de naissance restent visibles.
 		/// </summary>
-		private void ProcessSeek()
+		protected override void ProcessSeek()
 		{
 			this.Seek("SEEK_Patient", tb_Name.Text, tb_Surname.Text);
 			foreach (DataGridViewColumn column in dgv_Results.Columns)
@@ -163,19 +152,6 @@ namespace PhoenixDLL.GUI.Seekers
 			manager.Size = new System.Drawing.Size(manager.Size.Width, 600);
 			manager.ShowDialog();
 			this.ProcessSeek();
-		}
-
-		private void Event_TextChanged(object sender, EventArgs e)
-		{
-			this.RefreshDGV();
-		}
-
-		private void KeyUp_TextBoxes(object sender, KeyEventArgs e)
-		{
-			if (e.KeyData == Keys.Enter)
-			{
-				this.ProcessSeek();
-			}
 		}
 		#endregion
 

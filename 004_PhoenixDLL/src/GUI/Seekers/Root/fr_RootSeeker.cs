@@ -29,9 +29,21 @@ namespace PhoenixDLL.GUI.Seekers.Root
 
 		#region protected
 		/// <summary>
-		/// Actualise le 'DataGridView' selon les critères de recherche; les chercheurs la redéfinissent.
+		/// Actualise le 'DataGridView': cherche à la frappe en mode IsConformed; sinon la touche
+		/// "ENTREE" lance la recherche (KeyUp_TextBoxes).
 		/// </summary>
 		protected virtual void RefreshDGV()
+		{
+			if (SearchOption == SearchOption.IsConformed)
+			{
+				this.ProcessSeek();
+			}
+		}
+
+		/// <summary>
+		/// Lance la recherche avec les critères saisis; les chercheurs la redéfinissent.
+		/// </summary>
+		protected virtual void ProcessSeek()
 		{
 		}
 
@@ -158,6 +170,25 @@ namespace PhoenixDLL.GUI.Seekers.Root
 		private void Click_Delete(object sender, EventArgs e)
 		{
 			this.ExecuteDel();
+		}
+
+		/// <summary>
+		/// Actualise la liste à chaque frappe dans une zone de critère (voir RefreshDGV).
+		/// </summary>
+		protected void Event_TextChanged(object sender, EventArgs e)
+		{
+			this.RefreshDGV();
+		}
+
+		/// <summary>
+		/// La touche "ENTREE" dans une zone de critère lance la recherche.
+		/// </summary>
+		protected void KeyUp_TextBoxes(object sender, KeyEventArgs e)
+		{
+			if (e.KeyData == Keys.Enter)
+			{
+				this.ProcessSeek();
+			}
 		}
 		#endregion
 
