@@ -74,8 +74,6 @@ namespace PhoenixDLL.GUI.Managers.Root
 			// 
 			// fr_RootManager
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.btn_Cancel;
 			this.ClientSize = new System.Drawing.Size(319, 268);
 			this.Controls.Add(this.pg_PropertyGrid);
