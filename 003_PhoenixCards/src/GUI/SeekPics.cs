@@ -124,8 +124,8 @@ namespace PhoenixCards.GUI
 
                 // The wait label is hidden by moving it off screen rather than by changing
                 // Visible. Dock is cleared so the location takes effect.
-                vFrame.lbl_WaitMessage.Location = new Point(9999, 9999);
                 vFrame.lbl_WaitMessage.Dock = DockStyle.None;
+                vFrame.lbl_WaitMessage.Location = new Point(9999, 9999);
 
                 vFrame.tlp_GeneralPics.Dock = DockStyle.Fill;
                 vFrame.tlp_GeneralPics.Location = new Point(0, 0);

@@ -191,6 +191,19 @@ namespace Tests.PhoenixCards.Main
 			ListView thumbs = Get<ListView>(vMain, "lv_Thumb");
 			Assert.Equal(row["id_Photo"].ToString(), Assert.Single(thumbs.Items.Cast<ListViewItem>()).Text);
 			File.Delete(picture);
+
+			// Loaded again with the Photos tab showing, the thumbnails come out from under the wait label.
+			Get<TabControl>(vMain, "tc_General").SelectedTab = Get<TabPage>(vMain, "tab_Pics");
+			Label wait = Get<Label>(vMain, "lbl_WaitMessage");
+			When<Form>(question => question.DialogResult = DialogResult.No, form => form.Text == "Question");
+			LoadPatient();
+			for (int i = 0; i < 100 && wait.Text != "Pictures found!"; i++)
+			{
+				System.Threading.Thread.Sleep(50);
+				Application.DoEvents();
+			}
+			Assert.Equal("Pictures found!", wait.Text);
+			Assert.False(wait.Bounds.IntersectsWith(Get<TableLayoutPanel>(vMain, "tlp_GeneralPics").Bounds));
 		}
 
 		[Fact]
