@@ -149,12 +149,12 @@ INSERT INTO SavedQueries (Name, Body) VALUES ('SELECT_RendezVousOnPatient', 'SEL
 INSERT INTO SavedQueries (Name, Body) VALUES ('INSERT_Photo', 'INSERT INTO Photo (id_Patient, BinPic, thumb, Remarques) VALUES (?, ?, ?, ?)');
 INSERT INTO SavedQueries (Name, Body) VALUES ('SELECT_PrescriptionOnPatient', 'SELECT p.id_Prescription, p.id_Patient, p.id_Medicament, p.Date_P, p.Rmq AS [p.Rmq], m.Nom, m.id_Type, m.Rmq AS [m.Rmq] FROM Prescription AS p INNER JOIN Medicament AS m ON p.id_Medicament = m.id_Medicament WHERE p.id_Patient = ?');
 
--- cardswin (PhoenixCards: fr_HistoryNonCameMeeting): a patient's missed meetings, as TimeCardManager.MissedMeetings
+-- PhoenixCards (fr_HistoryNonCameMeeting): a patient's missed meetings, as TimeCardManager.MissedMeetings
 -- counts them, and the attended meetings before today still unpaid.
 INSERT INTO SavedQueries (Name, Body) VALUES ('SELECT_RendezVousUncameOnPatient', 'SELECT * FROM RendezVous WHERE id_Patient = ? AND came_to_rdv = FALSE AND Debut < DATE()-1 ORDER BY Debut');
 INSERT INTO SavedQueries (Name, Body) VALUES ('SELECT_RendezVousUnpayedOnPatient', 'SELECT * FROM RendezVous WHERE id_Patient = ? AND came_to_rdv = TRUE AND a_paye = FALSE AND Debut < DATE() ORDER BY Debut');
 
--- dlldata (PhoenixDLL: DoctorManager, DrugsTypeManager, PrescriptionManager): load, add, update and delete a doctor,
+-- PhoenixDLL (DoctorManager, DrugsTypeManager, PrescriptionManager): load, add, update and delete a doctor,
 -- a drug type and a prescription (with its drug's type, which DrugsManager.Create does not read).
 INSERT INTO SavedQueries (Name, Body) VALUES ('INSERT_Medecin', 'INSERT INTO Medecin (Nom, Prenom, Adresse, CodePostal, Ville, Telephone, Fax, Homeopathe, MedecinTraitant) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)');
 INSERT INTO SavedQueries (Name, Body) VALUES ('UPDATE_Medecin', 'UPDATE Medecin SET Nom = ?, Prenom = ?, Adresse = ?, CodePostal = ?, Ville = ?, Telephone = ?, Fax = ?, Homeopathe = ?, MedecinTraitant = ? WHERE id_Medecin = ?');
@@ -168,7 +168,7 @@ INSERT INTO SavedQueries (Name, Body) VALUES ('INSERT_Prescription', 'INSERT INT
 INSERT INTO SavedQueries (Name, Body) VALUES ('UPDATE_Prescription', 'UPDATE Prescription SET id_Patient = ?, id_Medicament = ?, Rmq = ?, Date_P = ? WHERE id_Prescription = ?');
 INSERT INTO SavedQueries (Name, Body) VALUES ('DELETE_Prescription', 'DELETE * FROM Prescription WHERE id_Prescription = ?');
 
--- dllseek (PhoenixDLL: the seekers fr_DrugsSeeker/ThreadDrugs, fr_DrugsTypeSeeker, fr_MutuelleSeeker, fr_ReputationSeeker,
+-- PhoenixDLL (the seekers fr_DrugsSeeker/ThreadDrugs, fr_DrugsTypeSeeker, fr_MutuelleSeeker, fr_ReputationSeeker,
 -- fr_DoctorSeeker, fr_PatientSeeker): the records whose text is LIKE the pattern the seeker builds, drugs also by type.
 INSERT INTO SavedQueries (Name, Body) VALUES ('SEEK_MedicamentOnName', 'SELECT m.id_Medicament AS id_Medicament, m.id_Type AS id_Type, m.Nom AS Nom, t.Type AS Type, m.Rmq AS Rmq FROM Medicament AS m LEFT JOIN TypeMedicament AS t ON m.id_Type = t.id_Type WHERE m.Nom LIKE ? ORDER BY m.Nom');
 INSERT INTO SavedQueries (Name, Body) VALUES ('SEEK_MedicamentOnType', 'SELECT m.id_Medicament AS id_Medicament, m.id_Type AS id_Type, m.Nom AS Nom, t.Type AS Type, m.Rmq AS Rmq FROM Medicament AS m LEFT JOIN TypeMedicament AS t ON m.id_Type = t.id_Type WHERE m.id_Type = ? ORDER BY m.Nom');

@@ -33,7 +33,6 @@ namespace PhoenixDLL.GUI.Seekers.Root
 			this.btn_Close = new System.Windows.Forms.Button();
 			this.ss_Status = new System.Windows.Forms.StatusStrip();
 			this.tsPB_ProgressBar = new System.Windows.Forms.ToolStripProgressBar();
-			this.tssl_Count = new System.Windows.Forms.ToolStripStatusLabel();
 			this.gb_SearchOptions.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.dgv_Results)).BeginInit();
 			this.ss_Status.SuspendLayout();
@@ -129,8 +128,7 @@ namespace PhoenixDLL.GUI.Seekers.Root
 			// ss_Status
 			// 
 			this.ss_Status.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-			this.tsPB_ProgressBar,
-			this.tssl_Count});
+			this.tsPB_ProgressBar});
 			this.ss_Status.Location = new System.Drawing.Point(0, 690);
 			this.ss_Status.Name = "ss_Status";
 			this.ss_Status.Size = new System.Drawing.Size(517, 22);
@@ -140,11 +138,6 @@ namespace PhoenixDLL.GUI.Seekers.Root
 			// 
 			this.tsPB_ProgressBar.Name = "tsPB_ProgressBar";
 			this.tsPB_ProgressBar.Size = new System.Drawing.Size(100, 16);
-			// 
-			// tssl_Count
-			// 
-			this.tssl_Count.Name = "tssl_Count";
-			this.tssl_Count.Size = new System.Drawing.Size(0, 17);
 			// 
 			// fr_RootSeeker
 			// 
@@ -191,6 +184,5 @@ namespace PhoenixDLL.GUI.Seekers.Root
 		/// Défile (Marquee) pendant une recherche.
 		/// </summary>
 		protected System.Windows.Forms.ToolStripProgressBar tsPB_ProgressBar;
-		private System.Windows.Forms.ToolStripStatusLabel tssl_Count;
 	}
 }

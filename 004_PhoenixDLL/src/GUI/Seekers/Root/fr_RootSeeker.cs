@@ -136,7 +136,6 @@ namespace PhoenixDLL.GUI.Seekers.Root
 			{
 				column.Visible = !column.Name.StartsWith("id_", StringComparison.OrdinalIgnoreCase);
 			}
-			this.tssl_Count.Text = _ds.Tables[0].Rows.Count + " résultat(s)";
 			this.dgv_Results.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 		}
 		#endregion
