@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.OleDb;
 using System.IO;
 using Mono.Data.Sqlite;
 
@@ -28,6 +30,20 @@ namespace Tests
 				}
 			}
 			return path;
+		}
+
+		/// <summary>
+		/// Runs Jet SQL on a test database through the Jet stand-in, as the program's queries run, each ? bound to the
+		/// next value; gives the rows read (none for an UPDATE).
+		/// </summary>
+		public static DataTable Query(string _Path, string _Sql, params object[] _Values)
+		{
+			JetOleDb.OleDbCommand com = new JetOleDb.OleDbCommand(_Sql, new JetOleDb.OleDbConnection("Data Source=\"" + _Path + "\""));
+			foreach (object value in _Values)
+				com.Parameters.Add("?", OleDbType.Variant).Value = value;
+			DataTable table = new DataTable();
+			new JetOleDb.OleDbDataAdapter(com).Fill(table);
+			return table;
 		}
 	}
 }

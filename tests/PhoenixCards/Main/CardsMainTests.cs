@@ -154,10 +154,9 @@ namespace Tests.PhoenixCards.Main
 			Record.Text = "Revu le " + DateTime.Today.ToShortDateString();
 
 			Assert.True((bool)Call(vMain, "UpdateCards"));
-			DataSet ds = new DataSet();
-			new OleDbSql(vPath).ExecuteSql("SELECT FicheMedicale, Derniere_MAJ FROM Patient WHERE id_Patient = " + vID, ref ds);
-			Assert.Equal(Record.Text, ds.Tables[0].Rows[0][0]);
-			Assert.Equal(DateTime.Today, ((DateTime)ds.Tables[0].Rows[0][1]).Date);
+			DataRow row = TestDatabase.Query(vPath, "SELECT FicheMedicale, Derniere_MAJ FROM Patient WHERE id_Patient = ?", vID).Rows[0];
+			Assert.Equal(Record.Text, row[0]);
+			Assert.Equal(DateTime.Today, ((DateTime)row[1]).Date);
 		}
 
 		[Fact]
@@ -182,9 +181,7 @@ namespace Tests.PhoenixCards.Main
 
 			Call(vMain, "Click_PicAdd", vMain, EventArgs.Empty);
 
-			DataSet ds = new DataSet();
-			new OleDbSql(vPath).ExecuteSql("SELECT id_Photo, BinPic, thumb, Remarques FROM Photo WHERE id_Patient = " + vID, ref ds);
-			DataRow row = ds.Tables[0].Rows[0];
+			DataRow row = TestDatabase.Query(vPath, "SELECT id_Photo, BinPic, thumb, Remarques FROM Photo WHERE id_Patient = ?", vID).Rows[0];
 			Assert.Equal("Dos", row["Remarques"]);
 			Assert.Equal(new Size(300, 200), Image.FromStream(new MemoryStream((byte[])row["BinPic"])).Size);
 			Assert.Equal(new Size(30, 20), Image.FromStream(new MemoryStream((byte[])row["thumb"])).Size);

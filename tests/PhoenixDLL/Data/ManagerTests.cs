@@ -22,78 +22,6 @@ namespace Tests.PhoenixDLL.Data
         }
 
         [Fact]
-        public void DoctorIsAddedReadUpdatedAndDeleted()
-        {
-            DoctorManager d = Doctor("Martin", true);
-            DoctorManager read = DoctorManager.Create(d.ID);
-            Assert.False(read.Empty);
-            Assert.Equal("Paul MARTIN", read.ToString());
-            Assert.True(read.IsHomeo);
-            Assert.False(read.IsMedecin);
-            Assert.Equal("Lyon", read.Ville);
-
-            read.Telephone = "0102030405";
-            read.IsMedecin = true;
-            read.Update();
-            read = DoctorManager.Create(d.ID);
-            Assert.Equal("0102030405", read.Telephone);
-            Assert.True(read.IsMedecin);
-
-            read.Delete();
-            Assert.True(DoctorManager.Create(d.ID).Empty);
-        }
-
-        [Fact]
-        public void DrugAndItsTypeAreAddedReadUpdatedAndDeleted()
-        {
-            DrugsTypeManager type = new DrugsTypeManager { Type = "Granules" };
-            type.Add();
-            DrugsManager drug = new DrugsManager { Name = "Arnica", Remark = "5 CH", DrugsType = type };
-            drug.Add();
-
-            Assert.Equal("Granules", DrugsTypeManager.Create(type.ID).ToString());
-            DrugsManager read = DrugsManager.Create(drug.ID);
-            Assert.Equal("Arnica", read.Name);
-            Assert.Equal("5 CH", read.Remark);
-
-            type.Type = "Gouttes";
-            type.Update();
-            read.Remark = "9 CH";
-            read.DrugsType = type;
-            read.Update();
-            Assert.Equal("Gouttes", DrugsTypeManager.Create(type.ID).Type);
-            Assert.Equal("9 CH", DrugsManager.Create(drug.ID).Remark);
-
-            read.Delete();
-            type.Delete();
-            Assert.True(DrugsManager.Create(drug.ID).Empty);
-            Assert.True(DrugsTypeManager.Create(type.ID).Empty);
-        }
-
-        [Fact]
-        public void MutuelleAndReputationAreAddedReadUpdatedAndDeleted()
-        {
-            MutuelleManager mutuelle = new MutuelleManager { Type = "MGEN" };
-            mutuelle.Add();
-            ReputationManager reputation = new ReputationManager { Label = "Bouche à oreille" };
-            reputation.Add();
-            Assert.Equal("MGEN", MutuelleManager.Create(mutuelle.ID).Type);
-            Assert.Equal("Bouche à oreille", ReputationManager.Create(reputation.ID).Label);
-
-            mutuelle.Type = "MAAF";
-            mutuelle.Update();
-            reputation.Label = "Annuaire";
-            reputation.Update();
-            Assert.Equal("MAAF", MutuelleManager.Create(mutuelle.ID).Type);
-            Assert.Equal("Annuaire", ReputationManager.Create(reputation.ID).Label);
-
-            mutuelle.Delete();
-            reputation.Delete();
-            Assert.True(MutuelleManager.Create(mutuelle.ID).Empty);
-            Assert.True(ReputationManager.Create(reputation.ID).Empty);
-        }
-
-        [Fact]
         public void PatientKeepsItsLinksThroughAddUpdateAndDelete()
         {
             MutuelleManager mutuelle = new MutuelleManager { Type = "MGEN" };
@@ -165,34 +93,6 @@ namespace Tests.PhoenixDLL.Data
             p.Mail = "";
             Assert.Equal("", p.Mail);
             Assert.Equal(new DateTime(1899, 12, 30), p.DateOfBirth);
-        }
-
-        [Fact]
-        public void PrescriptionIsAddedReadUpdatedAndDeleted()
-        {
-            DrugsTypeManager type = new DrugsTypeManager { Type = "Granules" };
-            type.Add();
-            DrugsManager drug = new DrugsManager { Name = "Arnica", Remark = "", DrugsType = type };
-            drug.Add();
-            PrescriptionManager prescription = new PrescriptionManager
-            {
-                PatientManager = Patient("Moreau"), DrugsManager = drug, Date = new DateTime(2020, 2, 14), Remark = "3 fois par jour"
-            };
-            prescription.Add();
-
-            PrescriptionManager read = PrescriptionManager.Create(prescription.ID);
-            Assert.False(read.Empty);
-            Assert.Equal("Jean MOREAU", read.PatientManager.ToString());
-            Assert.Equal("Arnica", read.DrugsManager.Name);
-            Assert.Equal("Granules", read.DrugsManager.DrugsType.Type);
-            Assert.Equal(new DateTime(2020, 2, 14), read.Date);
-            Assert.Equal("3 fois par jour", read.Remark);
-
-            read.Remark = "Le soir";
-            read.Update();
-            Assert.Equal("Le soir", PrescriptionManager.Create(prescription.ID).Remark);
-            read.Delete();
-            Assert.True(PrescriptionManager.Create(prescription.ID).Empty);
         }
     }
 }

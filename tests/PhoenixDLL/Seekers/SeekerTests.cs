@@ -13,7 +13,6 @@ using PhoenixDLL.GUI;
 using PhoenixDLL.GUI.Managers;
 using PhoenixDLL.GUI.Seekers;
 using Tests.PhoenixDLL.Data;
-using Utils.DataBase;
 using Utils.Misc;
 using Xunit;
 
@@ -213,7 +212,7 @@ namespace Tests.PhoenixDLL.Seekers
 		{
 			NewPatient("Martin", "Paul");
 			int id = NewPatient("Martin", "Julie");
-			new OleDbSql(DbPath).ExecuteNonQuery("UPDATE Patient SET FicheMedicale = 'Allergie' WHERE id_Patient = " + id);
+			TestDatabase.Query(DbPath, "UPDATE Patient SET FicheMedicale = ? WHERE id_Patient = ?", "Allergie", id);
 
 			OnShown<fr_PatientSeeker>(s =>
 			{
