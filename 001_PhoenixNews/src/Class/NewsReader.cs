@@ -21,12 +21,11 @@ namespace PhoenixNews.Class
 			{
 				vNews = new List<PieceOfNews>();
 
-				WebClient wc = new WebClient();
-				StreamReader sr = new StreamReader(wc.OpenRead(vRSSUrl));
-
 				XmlDocument xml = new XmlDocument();
 				xml.XmlResolver = null;
-				xml.Load(sr);
+				using (WebClient wc = new WebClient())
+				using (StreamReader sr = new StreamReader(wc.OpenRead(vRSSUrl)))
+					xml.Load(sr);
 
 				XmlNodeList nodeList = xml["rss"]["channel"].ChildNodes;
 
