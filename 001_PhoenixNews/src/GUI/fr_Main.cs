@@ -368,14 +368,15 @@ namespace PhoenixNews.GUI
 							tv_List.Nodes.Add(tnDate);
 						}
 
-						DisplayHtml((PieceOfNews)tv_List.Nodes[0].Nodes[0].Tag);
+						if (tv_List.Nodes.Count > 0) DisplayHtml((PieceOfNews)tv_List.Nodes[0].Nodes[0].Tag);
 						break;
 					default:
 						throw new Exception("Unexpected error");
 				}
 			}
-			catch (Exception)
+			catch (Exception err)
 			{
+				Utils.Logs.Log.Instance.Write(err, this, Utils.Logs.LogType.Error);
 				foreach (Control c in Controls) c.Visible = false;
 				ClientSize = new Size(350, 0);
 				Text = "Impossible de lire les nouvelles!";
