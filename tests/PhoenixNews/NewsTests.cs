@@ -174,6 +174,19 @@ namespace Tests.PhoenixNews
 		}
 
 		[Fact]
+		public void BlankPageNotLoadedYet_TheNewsStillShows()
+		{
+			// With no engine the blank page never finishes loading: nothing may be written to it before it has.
+			Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", null);
+			using (FeedServer server = new FeedServer(FeedServer.Rss))
+			using (fr_Main frame = Open(server.Url, ViewMode.DataGridView))
+			{
+				Assert.Equal("Nouvelles", frame.Text);
+				Assert.Equal("A", Get<Label>(frame, "lbl_TitleData").Text);
+			}
+		}
+
+		[Fact]
 		public void UnreachableFeed_GivesTheErrorWindow()
 		{
 			using (fr_Main frame = Open("http://127.0.0.1:" + FeedServer.FreePort() + "/feed/", ViewMode.DataGridView))

@@ -31,6 +31,7 @@ namespace PhoenixNews.GUI
 
 		public ViewMode vViewMode;
 		private System.Windows.Forms.HtmlDocument _HtmlDocument;
+		private string vHtml;
 
 		/// <summary>
 		/// Clean up any resources being used.
@@ -166,6 +167,7 @@ namespace PhoenixNews.GUI
 			this.wb_Browser.Name = "wb_Browser";
 			this.wb_Browser.Size = new System.Drawing.Size(560, 319);
 			this.wb_Browser.TabIndex = 0;
+			this.wb_Browser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.Event_DocumentCompleted);
 			// 
 			// tlp_Titles
 			// 
@@ -394,6 +396,15 @@ namespace PhoenixNews.GUI
 			}
 		}
 
+		private void Event_DocumentCompleted(object sender, System.Windows.Forms.WebBrowserDocumentCompletedEventArgs e)
+		{
+			if (vHtml == null) return;
+			_HtmlDocument = wb_Browser.Document;
+			_HtmlDocument.Write(vHtml);
+			vHtml = null;
+			wb_Browser.Refresh();
+		}
+
 		private void Event_MouseDown_DataGridView(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			try
@@ -479,11 +490,8 @@ namespace PhoenixNews.GUI
 			llbl_Web.Text = _PieceOfNews.Link;
 			lbl_TitleData.Text = _PieceOfNews.Title;
 
+			vHtml = _PieceOfNews.Html;
 			wb_Browser.Navigate("about:blank");
-			System.Threading.Thread.Sleep(200);
-			_HtmlDocument = wb_Browser.Document;
-			_HtmlDocument.Write(_PieceOfNews.Html);
-			wb_Browser.Refresh();
 		}
 
 		#endregion
