@@ -89,16 +89,20 @@ namespace Tests.PhoenixUpdate
         }
 
         [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void Update_DownloadsExtractsAndCopiesIntoRegisteredPath(bool _KeepOptions)
+        [InlineData(false, true)]
+        [InlineData(true, true)]
+        [InlineData(true, false)]
+        public void Update_DownloadsExtractsAndCopiesIntoRegisteredPath(bool _KeepOptions, bool _InstallExists)
         {
             string _Temp = Path.Combine(Path.GetTempPath(), "phx_update_" + Guid.NewGuid().ToString("N"));
             string _Source = Path.Combine(_Temp, "zip"), _Install = Path.Combine(_Temp, "install");
             Directory.CreateDirectory(_Source);
-            Directory.CreateDirectory(_Install);
             File.WriteAllText(Path.Combine(_Source, "Nouveau.txt"), "version 42");
-            File.WriteAllText(Path.Combine(_Install, "Options.srz"), "options");
+            if (_InstallExists)
+            {
+                Directory.CreateDirectory(_Install);
+                File.WriteAllText(Path.Combine(_Install, "Options.srz"), "options");
+            }
             string _ZipPath = Path.Combine(_Temp, "u.zip");
             new FastZip().CreateZip(_ZipPath, _Source, false, "");
 
@@ -134,10 +138,16 @@ namespace Tests.PhoenixUpdate
                 // Not closed: under Mono, closing a handle to this key breaks RegistryManager's own open one.
             }
 
-            Assert.False(_HasError, string.Concat(_Messages));
-            Assert.Equal("version 42", File.ReadAllText(Path.Combine(_Install, "Nouveau.txt")));
-            Assert.Equal(_KeepOptions, File.Exists(Path.Combine(_Install, "Options.srz")));
-            Assert.Contains(_Messages, m => m.Contains("Copie de Nouveau.txt."));
+            // A registered folder that is gone makes the copy fail: the update ends on that error.
+            Assert.True(_HasError != _InstallExists, string.Concat(_Messages));
+            if (_InstallExists)
+            {
+                Assert.Equal("version 42", File.ReadAllText(Path.Combine(_Install, "Nouveau.txt")));
+                Assert.Equal(_KeepOptions, File.Exists(Path.Combine(_Install, "Options.srz")));
+                Assert.Contains(_Messages, m => m.Contains("Copie de Nouveau.txt."));
+            }
+            else
+                Assert.Contains(_Messages, m => m.Contains("Impossible de copier Nouveau.txt!"));
             Directory.Delete(_Temp, true);
         }
 

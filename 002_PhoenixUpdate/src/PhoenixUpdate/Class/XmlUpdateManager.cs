@@ -57,7 +57,7 @@ namespace PhoenixUpdate.Class
                 this.vUrl = _Doc[vRootNode]["Url"].InnerText;
 
                 string _Date = _Doc[vRootNode]["Date"].InnerText;
-                this.vDate = DateTime.Parse(_Date);
+                this.vDate = DateTime.Parse(_Date, new System.Globalization.CultureInfo("fr-FR"));
 
                 this.vKeepOptions = bool.Parse(_Doc[vRootNode]["KeepOptions"].InnerText.ToLower());
                 this.vText = _Doc[vRootNode]["Text"].InnerText;
@@ -75,7 +75,7 @@ namespace PhoenixUpdate.Class
                     vExecutables[i] = _Ex;
                 }
                 UpdateStream.Close();
-                WebClient.Dispose();
+                _WebClient.Dispose();
             }
             catch (Exception _ex)
             {
@@ -95,6 +95,8 @@ namespace PhoenixUpdate.Class
                 if (vUrl == "" || vUrl == null)
                     throw new ArgumentException("L'addresse de téléchargement n'existe pas");
 
+                vWebClient.DownloadProgressChanged -= new DownloadProgressChangedEventHandler(Event_DownloadProgressChanged);
+                vWebClient.DownloadFileCompleted -= new AsyncCompletedEventHandler(Event_DownloadFileCompleted);
                 vWebClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(Event_DownloadProgressChanged);
                 vWebClient.DownloadFileCompleted += new AsyncCompletedEventHandler(Event_DownloadFileCompleted);
 
@@ -263,6 +265,14 @@ namespace PhoenixUpdate.Class
             #endregion
 
             #region EXTRACT
+            if (e.Cancelled || e.Error != null)
+            {
+                _Args.MessageToDisplay = string.Format("\r\nImpossible de télécharger la mise à jour! [{0}]", e.Error != null ? e.Error.Message : "annulé");
+                _Args.HasError = true;
+                _Args.IsUpated = true;
+                this.OnUpdateChanged(_Args);
+                return;
+            }
             DirectoryInfo _NewDir;
             try
             {
@@ -303,7 +313,9 @@ namespace PhoenixUpdate.Class
                     {
                         _Args.MessageToDisplay = "\r\nImpossible de copier " + _Fi.Name + "!";
                         _Args.IsUpated = true;
+                        _Args.HasError = true;
                         this.OnUpdateChanged(_Args);
+                        return;
                     }
                 }
             }
@@ -322,6 +334,7 @@ namespace PhoenixUpdate.Class
                 {
                     _Args.MessageToDisplay = "\r\nImpossible de traiter le fichier d'options!";
                     _Args.IsUpated = true;
+                    _Args.HasError = true;
                     this.OnUpdateChanged(_Args);
                     return;
                 }
@@ -337,7 +350,9 @@ namespace PhoenixUpdate.Class
                 {
                     _Args.MessageToDisplay += _Ex.ExecutableTitle + "\r\n";
 
-                    _ExtractedFilePath = _Dir + "\\" + _Ex.ExecutablePath;
+                    _ExtractedFilePath = Path.GetFullPath(_Dir + "\\" + _Ex.ExecutablePath);
+                    if (!_ExtractedFilePath.StartsWith(Path.GetFullPath(_Dir)))
+                        throw new ArgumentException("Chemin hors du répertoire d'installation: " + _Ex.ExecutablePath);
 
                     Process.Start(_ExtractedFilePath);
                 }

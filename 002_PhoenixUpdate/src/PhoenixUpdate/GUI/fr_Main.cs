@@ -38,6 +38,7 @@ namespace PhoenixUpdate.GUI
                 foreach (Process pProckill in pProcess)
                 {
                     pProckill.Kill();
+                    pProckill.WaitForExit();
                 }
                 tb_Log.Text = "Fermeture de Phoenix Suite.";
                 m_XmlUpdateManager.UpdateChanged += new OnUpdateChangedHandler(Event_UpdateChanged);
