@@ -77,6 +77,14 @@ namespace Tests.Utils
         }
 
         [Fact]
+        public void ApplicationPath_GetDirectoryFrom()
+        {
+            Assert.Equal("/opt/phoenix", ApplicationPath.GetDirectoryFrom("/opt/phoenix/PhoenixCards.exe"));
+            // Started by its bare name, from its own folder.
+            Assert.Equal(Environment.CurrentDirectory, ApplicationPath.GetDirectoryFrom("PhoenixCards.exe"));
+        }
+
+        [Fact]
         public void TextManager_Helpers()
         {
             Assert.Equal("ELEVE A NOEL", TextManager.RemoveAccent("élève à noël", true));

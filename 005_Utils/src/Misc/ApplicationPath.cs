@@ -31,11 +31,15 @@ namespace Utils.Misc
         public static string GetDirectoryFrom(string _Path)
         {
             // A backslash (or slash, under Mono) at position 0 is not cut, so the path is returned
-            // whole apart from quotes.
+            // whole apart from quotes. A bare file name (no separator) is in the current directory.
             int pos = _Path.LastIndexOfAny(new char[] { '\\', '/' });
             if (pos > 0)
             {
                 _Path = _Path.Remove(pos);
+            }
+            else if (pos < 0)
+            {
+                _Path = System.Environment.CurrentDirectory;
             }
 
             return _Path.Trim(new char[] { '\"' });

@@ -34,6 +34,8 @@ namespace Utils.Misc
             int n = _Path.LastIndexOf("\\");
             if (n > 0)
                 _Path = _Path.Remove(n);
+            else if (n < 0)
+                _Path = Environment.CurrentDirectory;
 
             return _Path.Trim('\"');
         }
