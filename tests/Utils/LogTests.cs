@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Utils.Logs;
 using Xunit;
 
@@ -52,11 +53,37 @@ namespace Tests.Utils
         }
 
         [Fact]
+        public void FullLogFile_RollsOverPastADeletedFileWithoutEmptyingAnother()
+        {
+            string current = Log.Instance.FileToLog;
+            Match name = Regex.Match(current, @"Log(_(\d+))?\.wlg$");
+            int last = name.Groups[2].Success ? int.Parse(name.Groups[2].Value) : 0;
+            string folder = current.Substring(0, name.Index);
+            // Log_<last + 1>.wlg deleted, and a full Log_<last + 2>.wlg after it.
+            string full = folder + "Log_" + (last + 2) + ".wlg";
+            string kept = "gardée " + Guid.NewGuid();
+            File.WriteAllText(full, Log.WLogTag + Environment.NewLine + kept + Environment.NewLine + new string('x', 250001));
+            try
+            {
+                Log.Instance.Write("après bascule", "Titre", LogType.Information);
+
+                Assert.Contains(kept, File.ReadAllText(full));
+                Assert.EndsWith("Log_" + (last + 3) + ".wlg", Log.Instance.FileToLog);
+            }
+            finally
+            {
+                // The log folder is the test host's, shared by every run: no gap is left in it.
+                File.WriteAllText(folder + "Log_" + (last + 1) + ".wlg", Log.WLogTag + Environment.NewLine);
+            }
+        }
+
+        [Fact]
         public void LogRow_RefusesBadLinesAndComparersOrderRows()
         {
             LogRow row = new LogRow();
             Assert.False(LogRow.TryParse(ref row, "pas|une|ligne"));
             Assert.False(LogRow.TryParse(ref row, "01/02/2020 10:00:00|Inconnu|Titre|Message|"));
+            Assert.False(LogRow.TryParse(ref row, "pas une date|Information|Titre|Message|"));
             Assert.Throws<global::Utils.Logs.Exceptions.BadLogParseException>(() => LogRow.Parse("n'importe quoi"));
 
             LogRow early = new LogRow { ID = 2, Date = new DateTime(2020, 1, 1) };
@@ -66,6 +93,18 @@ namespace Tests.Utils
             Assert.Same(early, rows[0]);
             Array.Sort(rows, new LogRowIDComparer());
             Assert.Same(late, rows[0]);
+        }
+
+        [Fact]
+        public void LogRow_KeepsTheDateOfItsLine()
+        {
+            DateTime date = new DateTime(2020, 2, 1, 10, 30, 0);
+            string line = new LogRow { Date = date, Type = LogType.Error, Title = "Titre", Message = "Message" };
+
+            Assert.Equal(date, new LogRow(line).Date);
+            LogRow filled = new LogRow();
+            Assert.True(filled.TryFill(line));
+            Assert.Equal(date, filled.Date);
         }
     }
 }

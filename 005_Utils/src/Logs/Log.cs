@@ -32,8 +32,12 @@ namespace Utils.Logs
 		public static Log GetInstance()
 		{
 			// Runs on every access, so the target file is re-chosen each time and a full file is
-			// rolled over before the next write.
-			refLog.TestFile();
+			// rolled over before the next write; under the lock Write takes, so two threads do not
+			// both create the next file.
+			lock (refLog)
+			{
+				refLog.TestFile();
+			}
 
 			return refLog;
 		}
@@ -255,9 +259,8 @@ namespace Utils.Logs
 			else
 			{
 				vStopWatch.Stop();
-				// Only the minutes part of Elapsed is shown, so 1 h 2 min 3 s reads as "2 min 3
-				// sec".
-				Write("Elapsed time: " + vStopWatch.Elapsed.Minutes + " min " + vStopWatch.Elapsed.Seconds + " sec " + vStopWatch.Elapsed.Milliseconds + " msec", _Title, LogType.Debug);
+				// The hours are counted in the minutes, so 1 h 2 min 3 s reads as "62 min 3 sec".
+				Write("Elapsed time: " + (int)vStopWatch.Elapsed.TotalMinutes + " min " + vStopWatch.Elapsed.Seconds + " sec " + vStopWatch.Elapsed.Milliseconds + " msec", _Title, LogType.Debug);
 				return true;
 			}
 		}
@@ -297,11 +300,14 @@ namespace Utils.Logs
 					Array.Sort(str, (a, b) => a.Length != b.Length ? a.Length - b.Length : string.CompareOrdinal(a, b));
 					FileInfo fLog = new FileInfo(str[str.Length - 1]);
 
-					// Rolls over past 250000 bytes; the new name uses the file count, so with
-					// Log.wlg and Log_1.wlg present the next one is Log_2.wlg.
+					// Rolls over past 250000 bytes; the new name follows the current file's number
+					// (Log.wlg counts as 0), so after Log_1.wlg comes Log_2.wlg even when older
+					// files were deleted.
 					if (fLog.Length > 250000)
 					{
-						string sLogPath = CommandPath + "\\Log\\Log_" + str.Length + ".wlg";
+						int iLast;
+						int.TryParse(Path.GetFileNameWithoutExtension(fLog.Name).Replace("Log_", ""), out iLast);
+						string sLogPath = CommandPath + "\\Log\\Log_" + (iLast + 1) + ".wlg";
 						FileInfo fNewLog = new FileInfo(sLogPath);
 						fNewLog.Create().Close();
 

@@ -159,6 +159,7 @@ namespace Utils.Logs
             bool result = TryParse(ref temp, _LogEntry);
             if (result)
             {
+                this.Date = temp.Date;
                 this.Type = temp.Type;
                 this.Title = temp.Title;
                 this.Message = temp.Message;
@@ -167,13 +168,14 @@ namespace Utils.Logs
         }
 
         /// <summary>
-        /// Remplie les propriétées Type, Title et Message avec les informations
+        /// Remplie les propriétées Date, Type, Title et Message avec les informations
         /// de la ligne donnée
         /// </summary>
         /// <param name="_LogEntry">La ligne de log</param>
         public void Fill(string _LogEntry)
         {
             LogRow temp = Parse(_LogEntry);
+            this.Date = temp.Date;
             this.Type = temp.Type;
             this.Title = temp.Title;
             this.Message = temp.Message;
@@ -193,7 +195,12 @@ namespace Utils.Logs
             {
                 return false;
             }
-            _LogRow.Date = DateTime.Parse(LogRowSplited[0]);
+            DateTime date;
+            if (!DateTime.TryParse(LogRowSplited[0], out date))
+            {
+                return false;
+            }
+            _LogRow.Date = date;
             bool FindType = false;
             foreach (LogType temp in Enum.GetValues(typeof(LogType)))
             {
