@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.OleDb;
 using System.IO;
 using Utils.DataBase;
 using Xunit;
@@ -52,6 +54,39 @@ namespace Tests.Utils
             Assert.Equal("SELECT * FROM Patient WHERE Nom = 'Dupont' AND Ville = 'Lyon'", query.Sql);
             Assert.True(query.IsQuerySet);
             Assert.Throws<ArgumentException>(() => query["age"] = "3");
+        }
+
+        [Fact]
+        public void OleDbSql_GivesLastIdsAndRunsAnUnmanagedProcedure()
+        {
+            string db = TestDatabase.Create();
+            try
+            {
+                OleDbSql sql = new OleDbSql(db);
+                object id = null;
+                sql.ExecuteNonQuery("INSERT INTO TypeMedicament (Type) VALUES ('Gelule')", ref id);
+                Assert.Equal(1, Convert.ToInt32(id));
+
+                sql.PrepareProcedure("INSERT_TypeMedicament");
+                foreach (string type in new[] { "Sirop", "Pommade" })
+                {
+                    sql.Parameters.Add("_Type", OleDbType.Variant).Value = type;
+                    sql.ExecuteNonQueryProcedure(ref id);
+                }
+                Assert.Equal(3, Convert.ToInt32(id));
+
+                DataSet ds = new DataSet();
+                Assert.True(sql.Open());
+                sql.PrepareProcedure("SELECT_TypeMedicamentOnID", false);
+                sql.Parameters.Add("_ID", OleDbType.Integer).Value = 3;
+                Assert.Equal(1, sql.ExecuteSqlProcedure(ref ds));
+                sql.Close();
+                Assert.Equal("Pommade", ds.Tables[0].Rows[0]["Type"]);
+            }
+            finally
+            {
+                File.Delete(db);
+            }
         }
     }
 }

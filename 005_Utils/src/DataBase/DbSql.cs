@@ -96,9 +96,25 @@ namespace Utils.DataBase
 		/// <returns>Le nombre de colonne(s) affectée(s)</returns>
 		public virtual int ExecuteNonQuery(string _SqlQuery, bool _IsManagedConnection, ref object _LastID)
 		{
-			int queryResult = this.ExecuteNonQuery(_SqlQuery, _IsManagedConnection);
-			_LastID = this.LastID();
-			return queryResult;
+			// LastID reads the connection the query ran on, so a managed connection is opened here
+			// and closed only after it.
+			if (_IsManagedConnection)
+			{
+				this.Open();
+			}
+			try
+			{
+				int queryResult = this.ExecuteNonQuery(_SqlQuery, false);
+				_LastID = this.LastID();
+				return queryResult;
+			}
+			finally
+			{
+				if (_IsManagedConnection)
+				{
+					this.Close();
+				}
+			}
 		}
 
         /// <summary>
@@ -108,9 +124,7 @@ namespace Utils.DataBase
         /// <returns>Le nombre de colonne(s) affectée(s)</returns>
         public virtual int ExecuteNonQuery(string _SqlQuery, ref object _LastID)
         {
-            int queryResult = this.ExecuteNonQuery(_SqlQuery);
-            _LastID = this.LastID();
-            return queryResult;
+            return this.ExecuteNonQuery(_SqlQuery, true, ref _LastID);
         }
 		
 		/// <summary>
@@ -120,9 +134,7 @@ namespace Utils.DataBase
 		/// <returns>Le nombre de colonne(s) affectée(s)</returns>
 		public virtual int ExecuteNonQuery(ref object _LastID)
 		{
-			int queryResult = this.ExecuteNonQuery();
-			_LastID = this.LastID();
-			return queryResult;
+			return this.ExecuteNonQuery(this.SqlQuery, true, ref _LastID);
 		}
 
 		/// <summary>

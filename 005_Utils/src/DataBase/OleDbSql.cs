@@ -32,14 +32,13 @@ namespace Utils.DataBase
 		{
 			try
 			{
-				//Commande sql qui retourne le dernier ID généré par un AutoINC.
-				vSqlQuery = "SELECT @@IDENTITY";
-
+				//Commande sql qui retourne le dernier ID généré par un AutoINC, dans sa propre commande:
+				//la requête et la procédure préparée restent.
 				//Sépare le string de connexion de la commande.
-				oCom = new OleDbCommand(vSqlQuery, oConn);
-				oCom.CommandType = CommandType.Text;
+				OleDbCommand oIdCom = new OleDbCommand("SELECT @@IDENTITY", oConn);
+				oIdCom.CommandType = CommandType.Text;
 
-				object oReturnValue = oCom.ExecuteScalar();
+				object oReturnValue = oIdCom.ExecuteScalar();
 
 				return oReturnValue;
 			}
@@ -62,8 +61,9 @@ namespace Utils.DataBase
 
 				if (_IsManagedConnection)
 				{
-					// With a managed connection a new connection is built each time; otherwise the
-					// one opened by Open is reused.
+					// With a managed connection a new connection is built each time (one left open
+					// by Open is closed first); otherwise the one opened by Open is reused.
+					this.Close();
 					oConn = new OleDbConnection(vFullString);
 				}
 
@@ -109,6 +109,7 @@ namespace Utils.DataBase
 
 				if (_IsManagedConnection)
 				{
+					this.Close();
 					oConn = new OleDbConnection(vFullString);
 				}
 
@@ -122,11 +123,6 @@ namespace Utils.DataBase
 
 				object oReturnValue = oCom.ExecuteScalar();
 
-				if (_IsManagedConnection)
-				{
-					oConn.Close();
-				}
-
 				return oReturnValue;
 			}
 			catch (System.Data.OleDb.OleDbException)
@@ -136,6 +132,13 @@ namespace Utils.DataBase
 			catch (System.InvalidOperationException)
 			{
 				throw;
+			}
+			finally
+			{
+				if (_IsManagedConnection)
+				{
+					oConn.Close();
+				}
 			}
 		}
 
@@ -160,6 +163,7 @@ namespace Utils.DataBase
 
 				if (_IsManagedConnection)
 				{
+					this.Close();
 					oConn = new OleDbConnection(vFullString);
 				}
 
@@ -173,11 +177,6 @@ namespace Utils.DataBase
 
 				int iRowsAffected = oCom.ExecuteNonQuery();
 
-				if (_IsManagedConnection)
-				{
-					oConn.Close();
-				}
-
 				return iRowsAffected;
 			}
 			catch (System.Data.OleDb.OleDbException)
@@ -187,6 +186,13 @@ namespace Utils.DataBase
 			catch (System.InvalidOperationException)
 			{
 				throw;
+			}
+			finally
+			{
+				if (_IsManagedConnection)
+				{
+					oConn.Close();
+				}
 			}
 		}
 
@@ -218,6 +224,7 @@ namespace Utils.DataBase
 
 				if (_IsManagedConnection)
 				{
+					this.Close();
 					oConn = new OleDbConnection(vFullString);
 				}
 
@@ -251,12 +258,9 @@ namespace Utils.DataBase
 
 			try
 			{
-				if (vIsManagedPrepared)
-				{
-					// With an unmanaged connection the adapter from the last call is reused, so
-					// the command must still be the one it was built from.
-					oDa = new OleDbDataAdapter(oCom);
-				}
+				// The adapter is built from the prepared command, whether the connection is managed
+				// or opened by Open.
+				oDa = new OleDbDataAdapter(oCom);
 
 				int iRowsReturned = oDa.Fill(_ds);
 
@@ -292,11 +296,6 @@ namespace Utils.DataBase
 
 				object oReturnValue = oCom.ExecuteScalar();
 
-				if (vIsManagedPrepared)
-				{
-					oConn.Close();
-				}
-
 				oCom.Parameters.Clear();
 
 				return oReturnValue;
@@ -308,6 +307,13 @@ namespace Utils.DataBase
 			catch (System.InvalidOperationException)
 			{
 				throw;
+			}
+			finally
+			{
+				if (vIsManagedPrepared)
+				{
+					oConn.Close();
+				}
 			}
 		}
 
@@ -327,11 +333,6 @@ namespace Utils.DataBase
 
 				int iRowsAffected = oCom.ExecuteNonQuery();
 
-				if (vIsManagedPrepared)
-				{
-					oConn.Close();
-				}
-
 				oCom.Parameters.Clear();
 
 				return iRowsAffected;
@@ -343,6 +344,13 @@ namespace Utils.DataBase
 			catch (System.InvalidOperationException)
 			{
 				throw;
+			}
+			finally
+			{
+				if (vIsManagedPrepared)
+				{
+					oConn.Close();
+				}
 			}
 		}
 
@@ -364,11 +372,6 @@ namespace Utils.DataBase
 				int iRowsAffected = oCom.ExecuteNonQuery();	//Doit être placé avant le Last ID.
 				_LastID = LastID();
 
-				if (vIsManagedPrepared)
-				{
-					oConn.Close();
-				}
-
 				oCom.Parameters.Clear();
 
 				return iRowsAffected;
@@ -380,6 +383,13 @@ namespace Utils.DataBase
 			catch (System.InvalidOperationException)
 			{
 				throw;
+			}
+			finally
+			{
+				if (vIsManagedPrepared)
+				{
+					oConn.Close();
+				}
 			}
 		}
 		#endregion

@@ -30,7 +30,7 @@ namespace Utils.DataBase
             {
                 if (this.vArgumentNames == null)
                 {
-                    return m_ArgumentNames(0, new List<string>()).ToArray();
+                    return m_ArgumentNames(-1, new List<string>()).ToArray();
                 }
                 else
                 {

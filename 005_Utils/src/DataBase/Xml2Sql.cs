@@ -45,9 +45,16 @@ namespace Utils.DataBase
 		{
 			if (File.Exists(vXmlFile))
 			{
-				FileStream fs = File.Open(this.vXmlFile, FileMode.Open, FileAccess.ReadWrite);
+				FileStream fs = File.Open(this.vXmlFile, FileMode.Open, FileAccess.Read);
 				XmlDocument document = new XmlDocument();
-				document.Load(fs);
+				try
+				{
+					document.Load(fs);
+				}
+				finally
+				{
+					fs.Close();
+				}
 				XmlNodeList SqlQueries = document["SqlQueries"].ChildNodes;
 				this.vSqlQueries = new List<SqlQuery>();
 				SqlQuery tempSqlQuery;
@@ -59,7 +66,6 @@ namespace Utils.DataBase
                     tempSqlQuery.Sql = node["Sql"].InnerText;
                     vSqlQueries.Add(tempSqlQuery);
                 }
-				fs.Close();
 				return document;
 			}
             else
