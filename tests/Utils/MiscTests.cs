@@ -31,6 +31,33 @@ namespace Tests.Utils
             }
         }
 
+        [Serializable]
+        private class FileOptions : OptionContainer
+        {
+            public FileOptions(string _Path)
+            {
+                vPath = _Path;
+            }
+        }
+
+        [Fact]
+        public void OptionContainer_SavesOptionsWhenSet()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".srz");
+            FileOptions options = new FileOptions(path);
+            // Its finalizer would write the file again when the test host ends.
+            GC.SuppressFinalize(options);
+            try
+            {
+                options.Options = new List<string> { "un" };
+                Assert.Equal(new List<string> { "un" }, ((OptionContainer)Serializer.Deserialize(path)).Options);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         [Fact]
         public void Listener_ReceivesObjectSentOverLoopback()
         {
@@ -59,6 +86,29 @@ namespace Tests.Utils
             {
                 listener.Stop();
             }
+        }
+
+        [Fact]
+        public void Listener_RefusesAPortInUseAndStopsBeforeAnyClient()
+        {
+            TcpListener busy = new TcpListener(IPAddress.Loopback, 0);
+            busy.Start();
+            int port = ((IPEndPoint)busy.LocalEndpoint).Port;
+            try
+            {
+                Assert.Throws<global::Utils.NetworkThread.Exceptions.NetworkThreadException>(() => new ListenerNetworkThread(IPAddress.Loopback, port).Start());
+            }
+            finally
+            {
+                busy.Stop();
+            }
+
+            ListenerNetworkThread listener = new ListenerNetworkThread(IPAddress.Loopback, port);
+            listener.Start();
+            listener.Stop();
+            TcpListener again = new TcpListener(IPAddress.Loopback, port);
+            again.Start();
+            again.Stop();
         }
 
         private static TcpClient Connect(int _Port)

@@ -68,6 +68,8 @@ namespace Utils.Misc
 			{
 				vAffected = true;
 				this.vOptions = value;
+				// Saved on every change, since the finalizer may never run.
+				this.Serialize(this);
 			}
 			get
 			{

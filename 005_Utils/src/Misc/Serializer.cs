@@ -44,9 +44,10 @@ namespace Utils.Misc
 			try
 			{
 				BinaryFormatter bform = new BinaryFormatter();
-				FileStream fs = new FileStream(_FilePath,FileMode.Create,FileAccess.Write);
-				bform.Serialize(fs,_ToSerialize);
-				fs.Close();
+				using (FileStream fs = new FileStream(_FilePath,FileMode.Create,FileAccess.Write))
+				{
+					bform.Serialize(fs,_ToSerialize);
+				}
 			}
 			catch(System.Runtime.Serialization.SerializationException)
 			{
@@ -92,10 +93,10 @@ namespace Utils.Misc
 			try
 			{
 				BinaryFormatter bform = new BinaryFormatter();
-				FileStream fs = new FileStream(_FilePath,FileMode.Open,FileAccess.Read);
-				object deserialize = bform.Deserialize(fs);
-				fs.Close();
-				return deserialize;
+				using (FileStream fs = new FileStream(_FilePath,FileMode.Open,FileAccess.Read))
+				{
+					return bform.Deserialize(fs);
+				}
 			}
 			catch(System.Runtime.Serialization.SerializationException)
 			{

@@ -55,7 +55,10 @@ namespace Utils.NetworkThread
                 }
                 if (vClient != null)
                 {
-                    vClient.Shutdown(SocketShutdown.Both);
+                    if (vClient.Connected)
+                    {
+                        vClient.Shutdown(SocketShutdown.Both);
+                    }
                     vClient.Close();
                 }
                 if (vServer != null)
@@ -81,6 +84,10 @@ namespace Utils.NetworkThread
                 {
                     throw new Exceptions.DataUnassignedException("The server IP and/or the server port are not assigned!");
                 }
+                vClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                vServer = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                vServer.Bind(new IPEndPoint(ServerIP, ServerPort));
+                vServer.Listen(1);
                 vThread = new Thread(new ThreadStart(Listen));
                 vThread.Start();
             }
@@ -98,10 +105,6 @@ namespace Utils.NetworkThread
         private void Listen()
         {
             vContinueListen = true;
-            vClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            vServer = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            vServer.Bind(new IPEndPoint(ServerIP, ServerPort));
-            vServer.Listen(1);
             while (true)
             {
                 try
