@@ -2239,8 +2239,8 @@ namespace PhoenixCards.GUI
 
 		/// <summary>
 		/// The toolbar position is stored first, so it is kept whichever answer is chosen. Yes
-		/// writes the record, No closes without writing, and Cancel keeps the form open. With no
-		/// patient loaded, nothing is asked.
+		/// writes the record, No closes without writing, and Cancel keeps the form open, as a
+		/// failed write does too. With no patient loaded, nothing is asked.
 		/// </summary>
 		private void Event_FormClosing(object sender, FormClosingEventArgs e)
 		{
@@ -2254,7 +2254,7 @@ namespace PhoenixCards.GUI
 							{
 								try
 								{
-									this.UpdateCards();
+									e.Cancel						= !this.UpdateCards();
 								}
 								catch(NotSelectedException ex)
 								{
@@ -2274,7 +2274,7 @@ namespace PhoenixCards.GUI
 
 		/// <summary>
 		/// Restores the toolbar position stored on closing. If the keywords fail to load,
-		/// m_KeywordItems is left null after the warning.
+		/// m_KeywordItems is left empty after the warning.
 		/// </summary>
 		private void Event_FrameLoad(object sender, EventArgs e)
 		{
@@ -2293,7 +2293,7 @@ namespace PhoenixCards.GUI
 					"Attention",
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Exclamation);
-				this.m_KeywordItems = null;
+				this.m_KeywordItems = new KeywordItem[0];
 			}
 		}
 
@@ -2531,7 +2531,7 @@ namespace PhoenixCards.GUI
 			else
 			{
                 String sqlquery = "";
-                if (this.lv_Thumb.SelectedItems[0] != null)
+                if (this.lv_Thumb.SelectedItems.Count > 0)
                 {
                     // Doubling embedded quotes keeps the remark inside the double-quoted literal
                     // of the statement.
@@ -3489,11 +3489,10 @@ namespace PhoenixCards.GUI
 				tb_FicheMed.Text		= "";
 
 				#region Regex initialization
-				_TextToHighlight = System.Text.RegularExpressions.Regex.Replace(_TextToHighlight, @"(\S)(\))", "$1 $2");
-				// The three separators are capture groups, so Regex.Split keeps each one as its
-				// own element and joining the elements gives the text back. For example, "a (b )"
-				// splits into "a", " ", "", "(", "b", " ", ")".
-				Regex Reg = new Regex(@"(\n)|( )|(\()");
+				// The four separators are capture groups, so Regex.Split keeps each one as its
+				// own element and joining the elements gives the text back. For example, "a (b)"
+				// splits into "a", " ", "", "(", "b", ")", "".
+				Regex Reg = new Regex(@"(\n)|( )|(\()|(\))");
 				#endregion
 
 				#region Regex splitting

@@ -160,6 +160,31 @@ namespace Tests.PhoenixCards.Main
 		}
 
 		[Fact]
+		public void AFailedSaveOnClosingKeepsTheWindowOpen()
+		{
+			LoadPatient();
+			Record.Text = "Revu (dos)";
+			TestDatabase.Query(vPath, "DELETE FROM SavedQueries WHERE Name = ?", "UPDATE_FicheMedicale");
+			When<Form>(question => question.DialogResult = DialogResult.Yes, form => form.Text == "Attention");
+			When<Form>(error => error.DialogResult = DialogResult.OK, form => form.Text == "Erreur");
+			vMain.Close();
+
+			Assert.False(vMain.IsDisposed);
+			Assert.Equal("Revu (dos)", Record.Text);
+		}
+
+		[Fact]
+		public void TheRecordLoadsWhenTheKeywordsFailedToLoad()
+		{
+			File.WriteAllText(Files[0], "Highlight");
+			When<Form>(warning => warning.DialogResult = DialogResult.OK, form => form.Text == "Attention");
+			Call(vMain, "Event_FrameLoad", vMain, EventArgs.Empty);
+			LoadPatient();
+
+			Assert.Equal("Douleur lombaire depuis mars", Record.Text.TrimEnd());
+		}
+
+		[Fact]
 		public void AddingAPictureStoresItWithItsThumbnail()
 		{
 			string picture = Path.Combine(Path.GetTempPath(), "phx_" + Guid.NewGuid().ToString("N") + ".png");
@@ -188,6 +213,13 @@ namespace Tests.PhoenixCards.Main
 			ListView thumbs = Get<ListView>(vMain, "lv_Thumb");
 			Assert.Equal(row["id_Photo"].ToString(), Assert.Single(thumbs.Items.Cast<ListViewItem>()).Text);
 			File.Delete(picture);
+
+			// Unselected again, the thumbnail is left as it is by the remark button, which fails nothing.
+			thumbs.Items[0].Selected = true;
+			thumbs.Items[0].Selected = false;
+			Call(vMain, "Click_PicModify", vMain, EventArgs.Empty);
+			Call(vMain, "Click_PicModify", vMain, EventArgs.Empty);
+			Assert.Equal("Dos", TestDatabase.Query(vPath, "SELECT Remarques FROM Photo WHERE id_Patient = ?", vID).Rows[0][0]);
 
 			// Loaded again with the Photos tab showing, the thumbnails come out from under the wait label.
 			Get<TabControl>(vMain, "tc_General").SelectedTab = Get<TabPage>(vMain, "tab_Pics");
