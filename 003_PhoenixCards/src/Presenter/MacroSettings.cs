@@ -41,8 +41,10 @@ namespace PhoenixCards.Presenter
 		#region Events Handlers
 		private void m_Viewer_MacroModified(object sender, EventArgs e)
 		{
-			// Modification is remove then add; if the add fails (such as a duplicate title) the
-			// old macro is already gone from the file.
+			// Modification is remove then add, so a new title already taken by another macro is
+			// refused first; if the add fails otherwise the old macro is already gone from the file.
+			if(m_Viewer.MacroTitle != m_Viewer.SelectedTitleMacro && m_Macros.Exists(lMacro => lMacro.Title == m_Viewer.MacroTitle))
+				throw new Exception("This node already exists");
 			m_RemoveMacro(m_Viewer.SelectedTitleMacro);
 			m_AddMacro(m_Viewer.MacroTitle, m_Viewer.MacroValue);
 		}
@@ -150,8 +152,7 @@ namespace PhoenixCards.Presenter
 			}
 		}
 		/// <summary>
-		/// Loads into the existing list without clearing it, so loading twice on the same instance
-		/// duplicates entries.
+		/// Loads into the list afresh, so loading twice on the same instance lists each macro once.
 		/// </summary>
 		private void m_LoadFrame(bool _log)
 		{
@@ -216,6 +217,7 @@ namespace PhoenixCards.Presenter
 		{
 			XmlNodeList lMacroXmlNodeList = m_XmlDocument["Macros"].ChildNodes;
 			Macro lMacro;
+			m_Macros.Clear();
 			foreach(XmlNode lMacroNode in lMacroXmlNodeList)
 			{
 				lMacro = new Macro();

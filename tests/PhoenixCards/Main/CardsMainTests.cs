@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using PhoenixCards.GUI;
+using PhoenixCards.Presenter;
 using PhoenixDLL.Class;
 using PhoenixDLL.Class.Managers;
 using PhoenixDLL.GUI.Seekers;
@@ -252,6 +253,31 @@ namespace Tests.PhoenixCards.Main
 			item.PerformClick();
 			Assert.EndsWith("Tension normale", Record.Text);
 			Assert.StartsWith("Douleur lombaire", Record.Text);
+		}
+
+		[Fact]
+		public void AMacroRenamedToATakenTitleIsKept()
+		{
+			fr_MacroSettings settings = new fr_MacroSettings();
+			settings.Show();
+			foreach (string title in new[] { "Bilan", "Suivi" })
+			{
+				Get<TextBox>(settings, "tb_MacroTitle").Text = title;
+				Get<TextBox>(settings, "tb_Value").Text = "Texte " + title;
+				Click(settings, "btn_Add");
+			}
+			Get<ListView>(settings, "lv_Macros").Items[1].Selected = true;
+			Get<TextBox>(settings, "tb_MacroTitle").Text = "Bilan";
+			When<Form>(error => error.DialogResult = DialogResult.OK, form => form.Text == "Erreur");
+			Click(settings, "btn_Modify");
+			settings.Close();
+
+			// Loaded with its window, then asked again, a presenter lists each macro of the file once.
+			fr_MacroSettings window = new fr_MacroSettings();
+			MacroSettings presenter = new MacroSettings(window);
+			window.Show();
+			Assert.Equal(new[] { "Bilan", "Suivi" }, presenter.LoadMacros().Select(macro => macro.Title));
+			window.Close();
 		}
 
 		[Fact]
