@@ -105,11 +105,11 @@ namespace PhoenixCards.Class
         /// </summary>
         private string m_TrimKeywords(string _Keywords)
         {
-            // Remove double spaces in the keywords
-            _Keywords = _Keywords.Replace("  ", " ");
             _Keywords = _Keywords.Replace("\r\n", " ");
             _Keywords = _Keywords.Replace("\r", " ");
             _Keywords = _Keywords.Replace("\n", " ");
+            // Remove double spaces in the keywords
+            _Keywords = _Keywords.Replace("  ", " ");
 
             return _Keywords;
         }
