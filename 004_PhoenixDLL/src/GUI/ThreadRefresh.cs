@@ -1,3 +1,4 @@
+using System;
 using System.Threading;
 using System.Data;
 
@@ -49,9 +50,15 @@ namespace PhoenixDLL.GUI
             SqlManager.SqlQuery = vQuery;
             SqlManager.ExecuteSql(ref ds);
 
-            // Invoke blocks this thread until the form has refreshed; the form must still have a
-            // handle.
-            vFrame.Invoke(vRefreshGui, new object[] { ds });
+            // Invoke blocks this thread until the form has refreshed.
+            try
+            {
+                vFrame.Invoke(vRefreshGui, new object[] { ds });
+            }
+            catch (Exception ex) when (ex is InvalidOperationException || ex is ObjectDisposedException)
+            {
+                // The window was closed during the query.
+            }
         }
 
         /// <summary>

@@ -293,6 +293,9 @@ namespace PhoenixDLL.GUI
                 this.dtp_Date.Dock = DockStyle.None;
                 this.dtp_Date.Location = this.vInvisibleLocation;
 
+                this.tb_Text.Dock = DockStyle.None;
+                this.tb_Text.Location = this.vInvisibleLocation;
+
                 this.gb_Seek.Text = "Par tranche d'age:";
                 this.tlp_RangeOfAge.Location = this.vVisibleLocation;
                 this.tlp_RangeOfAge.Dock = DockStyle.Fill;
@@ -365,7 +368,7 @@ namespace PhoenixDLL.GUI
         /// <param name="e">Paramètres associé à l'événement</param>
         private void DoubleClick_DataGridView(object sender, EventArgs e)
         {
-            if (this.dgv_Result.Rows.Count <= 0)
+            if (this.dgv_Result.SelectedRows.Count <= 0)
             {
                 return;
             }
@@ -385,6 +388,7 @@ namespace PhoenixDLL.GUI
         {
             fr_Options options = new fr_Options();
             options.ShowDialog();
+            options.Dispose();
         }
 
         /// <summary>
@@ -395,7 +399,7 @@ namespace PhoenixDLL.GUI
         /// <param name="e">Paramètres associé à l'événement</param>
         private void Menu_ModifyPatient(object sender, EventArgs e)
         {
-            if (this.dgv_Result.Rows.Count <= 0)
+            if (this.dgv_Result.SelectedRows.Count <= 0)
             {
                 return;
             }
@@ -406,6 +410,7 @@ namespace PhoenixDLL.GUI
             pType.Use = Use.Update;
             pType.Size = new Size(pType.Size.Width, 600);
             pType.ShowDialog();
+            pType.Dispose();
         }
         /// <summary>
         /// Evenement d'appui de la souris sur la dgv
@@ -419,7 +424,7 @@ namespace PhoenixDLL.GUI
             DataGridView.HitTestInfo hti = this.dgv_Result.HitTest(e.X, e.Y);
             if (hti.RowIndex > -1)
             {
-                this.dgv_Result.SelectedRows[0].Selected = false;
+                this.dgv_Result.ClearSelection();
                 this.dgv_Result.Rows[hti.RowIndex].Selected = true;
                 this.pg_Patient.SelectedObject = PatientManager.Create((int)this.dgv_Result.SelectedRows[0].Cells["id_Patient"].Value);
             }

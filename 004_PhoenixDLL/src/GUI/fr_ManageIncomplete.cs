@@ -337,10 +337,13 @@ namespace PhoenixDLL.GUI
 
         /// <summary>
         /// CheckedChanged is raised for the button losing the check as well as for the one gaining
-        /// it, so one change can run two refreshes.
+        /// it; only the one gaining it refreshes the list.
         /// </summary>
         private void Event_RadioButton_CheckedChanged(object sender, EventArgs e)
         {
+            if (!((RadioButton)sender).Checked)
+                return;
+
             dgv_Patients.DataSource = null;
             dgv_Patients.Rows.Clear();
 
@@ -383,9 +386,10 @@ namespace PhoenixDLL.GUI
             // read-only, so the row is selected by hand.
             if (info.RowIndex > -1)
             {
-                // With MultiSelect off, at most one row is selected. It is cleared before the
-                // clicked row is selected and loaded by its id_Patient value.
-                dgv_Patients.SelectedRows[0].Selected = false;
+                // With MultiSelect off, at most one row is selected (none after a ctrl-click). The
+                // selection is cleared before the clicked row is selected and loaded by its
+                // id_Patient value.
+                dgv_Patients.ClearSelection();
                 dgv_Patients.Rows[info.RowIndex].Selected = true;
                 this.pg_Patient.SelectedObject = PatientManager.Create((int)dgv_Patients.SelectedRows[0].Cells["id_Patient"].Value);
             }

@@ -147,6 +147,11 @@ namespace Tests.PhoenixDLL.Seekers
 			});
 			new fr_DrugsSeeker().ShowDialog();
 			Check();
+
+			// A drug stored without a remark is picked with an empty one.
+			TestDatabase.Query(DbPath, "INSERT INTO Medicament (id_Type, Rmq, Nom) VALUES (?, NULL, ?)", granules.ID, "Calendula");
+			Pick<fr_DrugsSeeker>("tb_Name", "Cal", "Nom", "Calendula");
+			Assert.Equal("", Seek(new fr_DrugsSeeker()).SelectedItem.Remark);
 		}
 
 		[Fact]
@@ -338,6 +343,13 @@ namespace Tests.PhoenixDLL.Seekers
 				seek("rb_BirthPlace", () => text.Text = "Ly", "BLANC");
 				seek("rb_RangeOfAge", () => { Find<NumericUpDown>(f, "nud_From").Value = 30; Find<NumericUpDown>(f, "nud_To").Value = 40; }, "NOIR");
 				seek("rb_Profession", () => text.Text = "Boul", "BLANC");
+
+				// With no row selected (after a ctrl-click), a double-click picks nothing and a click
+				// on a row selects it.
+				dgv.ClearSelection();
+				Call(f, "DoubleClick_DataGridView", dgv, EventArgs.Empty);
+				Rectangle row = dgv.GetRowDisplayRectangle(0, true);
+				Call(f, "Event_DGV_MouseDown", dgv, new MouseEventArgs(MouseButtons.Left, 1, row.X + 5, row.Y + row.Height / 2, 0));
 				Call(f, "DoubleClick_DataGridView", dgv, EventArgs.Empty);
 			});
 			fr_DeepPatientSeeker seeker = Seek(new fr_DeepPatientSeeker());
@@ -358,14 +370,35 @@ namespace Tests.PhoenixDLL.Seekers
 				Until(() => dgv.Rows.Count > 0);
 				Assert.Equal(new object[] { "GROS" }, dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Nom"].Value).ToArray());
 
+				// "Vider la sélection" leaves the list empty.
+				Find<RadioButton>(f, "rb_Clear").Checked = true;
+				DateTime cleared = DateTime.Now;
+				Until(() => dgv.Rows.Count > 0 || DateTime.Now > cleared.AddMilliseconds(500));
+				Assert.Equal(0, dgv.Rows.Count);
+				Find<RadioButton>(f, "rb_Zip").Checked = true;
+				Until(() => dgv.Rows.Count > 0);
+
+				// A click on a row loads it, also when no row is selected (after a ctrl-click).
 				Rectangle row = dgv.GetRowDisplayRectangle(0, true);
-				Call(f, "Event_DGV_MouseDown", dgv, new MouseEventArgs(MouseButtons.Left, 1, row.X + 5, row.Y + row.Height / 2, 0));
+				MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, row.X + 5, row.Y + row.Height / 2, 0);
+				Call(f, "Event_DGV_MouseDown", dgv, click);
+				dgv.ClearSelection();
+				Call(f, "Event_DGV_MouseDown", dgv, click);
 				((PatientManager)Find<PropertyGrid>(f, "pg_Patient").SelectedObject).ZipCode = "13001";
 				Find<Button>(f, "btn_Apply").PerformClick();
 			});
-			new fr_ManageIncomplete().ShowDialog();
+			fr_ManageIncomplete window = new fr_ManageIncomplete();
+			window.ShowDialog();
 			Check();
 			Assert.Equal("13001", PatientManager.Create(gros).ZipCode);
+
+			// A list that comes back from its thread once the window is closed is dropped.
+			object refresh = Activator.CreateInstance(typeof(fr_ManageIncomplete).Assembly.GetType("PhoenixDLL.GUI.ThreadRefresh"), window, "SELECT * FROM Patient");
+			Exception error = null;
+			Thread worker = new Thread(() => { try { Call(refresh, "ThreadProcess"); } catch (Exception ex) { error = ex; } });
+			worker.Start();
+			worker.Join();
+			Assert.Null(error);
 		}
 	}
 }

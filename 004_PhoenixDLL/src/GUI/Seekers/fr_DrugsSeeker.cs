@@ -137,14 +137,14 @@ namespace PhoenixDLL.GUI.Seekers
 			if (dgv_Results.SelectedRows.Count < 1)
 				return;
 
-			// The grid must contain the columns id_Type, id_Medicament, Nom and Rmq; a DBNull cell
-			// in Nom or Rmq makes its string cast throw.
+			// The grid must contain the columns id_Type, id_Medicament, Nom and Rmq; an empty Nom or
+			// Rmq cell (DBNull) gives "".
 			vDrugsManager.DrugsType.ID = (int)dgv_Results.SelectedRows[0].Cells["id_Type"].Value;
 			// The type object is replaced by a copy fully reloaded from its identifier.
 			vDrugsManager.DrugsType = DrugsTypeManager.Create(vDrugsManager.DrugsType.ID);
 			vDrugsManager.ID = (int)dgv_Results.SelectedRows[0].Cells["id_Medicament"].Value;
-			vDrugsManager.Name = (string)dgv_Results.SelectedRows[0].Cells["Nom"].Value;
-			vDrugsManager.Remark = (string)dgv_Results.SelectedRows[0].Cells["Rmq"].Value;
+			vDrugsManager.Name = dgv_Results.SelectedRows[0].Cells["Nom"].Value.ToString();
+			vDrugsManager.Remark = dgv_Results.SelectedRows[0].Cells["Rmq"].Value.ToString();
 
 			base.ExecuteDoubleClick();
 		}
