@@ -74,26 +74,26 @@ namespace PhoenixDLL.Print
                     // margin on the header line.
                     string Date = TextManager.FirstUpper(System.DateTime.Today.ToLongDateString());
                     SizeF DateSize = e.Graphics.MeasureString(Date, PrintFont);
-                    e.Graphics.DrawString(Date, PrintFont, new SolidBrush(Color.Black),
+                    e.Graphics.DrawString(Date, PrintFont, Brushes.Black,
                         new PointF(e.PageBounds.Width - (e.PageSettings.Margins.Right + DateSize.Width), Pos.Y));
                     
                     // Two line heights below the date before the patient's name.
                     Pos = new PointF(e.PageSettings.Margins.Left, Pos.Y + PrintFont.Height * 2);
 
                     // Only the patient line is bold; the font is set back to regular right after.
-                    PrintFont = new Font(PrintFont.Name, PrintFont.SizeInPoints, FontStyle.Bold);
+                    PrintFont = Restyle(PrintFont, FontStyle.Bold);
 
                     e.Graphics.DrawString(TempRRDV + vPatientManager.ToString(), PrintFont,
-                        new SolidBrush(Color.Black), Pos);
+                        Brushes.Black, Pos);
 
-                    PrintFont = new Font(PrintFont.Name, PrintFont.SizeInPoints, FontStyle.Regular);
+                    PrintFont = Restyle(PrintFont, FontStyle.Regular);
 
                     // Prochaine ligne
                     Pos = new PointF(e.PageSettings.Margins.Left, Pos.Y + 2 * PrintFont.Height);
 
-                    // The rule runs from the left margin for a length equal to the right margin
-                    // width, not to the right edge.
-                    e.Graphics.DrawLine(new Pen(Color.Gray), Pos, new PointF(Pos.X + e.PageSettings.Margins.Right, Pos.Y));
+                    // The rule runs from the left margin to the right margin.
+                    e.Graphics.DrawLine(Pens.Gray, Pos, new PointF(e.MarginBounds.Right, Pos.Y));
+                    vIsFirstPage = false;
                 }
                 else
                 {
@@ -105,16 +105,17 @@ namespace PhoenixDLL.Print
                 while (Index < vMeetingSet.Count)
                 {
                     Pos = new PointF(e.PageSettings.Margins.Left, Pos.Y + PrintFont.Height * 2);
-                    // Stops when three more lines would pass the margin height, e.g. 1000 px tall
-                    // at 19 px a line stops once Y passes 943; the item is left for the next page.
-                    if (Pos.Y + PrintFont.Height * 3 > e.MarginBounds.Height)
+                    // Stops when three more lines would pass the bottom margin, e.g. with the
+                    // bottom margin at 1069 and 19 px a line once Y passes 1012; the item is left
+                    // for the next page.
+                    if (Pos.Y + PrintFont.Height * 3 > e.MarginBounds.Bottom)
                     {
                         e.HasMorePages = true;
                         break;
                     }
 
                     e.Graphics.DrawString((Index + 1) + "- " + vMeetingSet[Index].ToString(), PrintFont,
-                        new SolidBrush(Color.Black), Pos);
+                        Brushes.Black, Pos);
                     Index++;
                 }
             }
@@ -123,6 +124,10 @@ namespace PhoenixDLL.Print
                 // Wipes whatever was already drawn on this page before warning the user.
                 e.Graphics.Clear(Color.White);
                 MessageBox.Show(oopex.Message, "Attention", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+            finally
+            {
+                PrintFont.Dispose();
             }
         }
 

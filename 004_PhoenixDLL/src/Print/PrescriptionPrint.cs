@@ -58,9 +58,9 @@ namespace PhoenixDLL.Print
 
         protected override void ProcessPrint(PrintPageEventArgs e)
         {
+            Font fnt = new Font("Times New Roman", 8);
             try
             {
-                Font fnt = new Font("Times New Roman", 8);
                 PointF Position = new PointF(10, 10);
 
                 if (!vHeaderDone)
@@ -69,7 +69,7 @@ namespace PhoenixDLL.Print
 
                     MaxWidth = new SizeF((float)e.PageSettings.Margins.Left, 0);
 
-                    fnt = new Font(fnt.Name, fnt.SizeInPoints, FontStyle.Bold);
+                    fnt = Restyle(fnt, FontStyle.Bold);
 
 
                     string tmp;
@@ -82,13 +82,13 @@ namespace PhoenixDLL.Print
                         tmp = DateTime.Today.ToLongDateString();
                     SizeF size = e.Graphics.MeasureString(tmp, fnt);
                     // Right-aligned: page width minus text width minus a 10-unit margin.
-                    e.Graphics.DrawString(tmp, fnt, new SolidBrush(Color.Black), new PointF(e.PageBounds.Width - size.Width - 10, Position.Y));
+                    e.Graphics.DrawString(tmp, fnt, Brushes.Black, new PointF(e.PageBounds.Width - size.Width - 10, Position.Y));
 
 
-                    e.Graphics.DrawString(vHeader, fnt, new SolidBrush(Color.Black), new PointF(Position.X, Position.Y + size.Height));
+                    e.Graphics.DrawString(vHeader, fnt, Brushes.Black, new PointF(Position.X, Position.Y + size.Height));
 
 
-                    fnt = new Font(fnt.Name, fnt.SizeInPoints, FontStyle.Regular);
+                    fnt = Restyle(fnt, FontStyle.Regular);
 
 
                     string[] str = { "\r\n", "\n" };
@@ -102,13 +102,13 @@ namespace PhoenixDLL.Print
                     // With Y at 10, a font height of 12 and 3 line breaks, the rule is drawn at 10
                     // + 36 + 20 = 66.
                     Position = new PointF(10, Position.Y + fnt.Height * +LineCount + 20);
-                    e.Graphics.DrawLine(new Pen(Color.Gray), Position, new PointF(Position.X + e.PageSettings.Margins.Right, Position.Y));
+                    e.Graphics.DrawLine(Pens.Gray, Position, new PointF(Position.X + e.PageSettings.Margins.Right, Position.Y));
 
 
                     if (vList.Count < 1)
                         return;
 
-                    fnt = new Font(fnt.Name, fnt.SizeInPoints, FontStyle.Italic);
+                    fnt = Restyle(fnt, FontStyle.Italic);
 
                     Position = new PointF(Position.X, Position.Y + fnt.Height);
 
@@ -122,12 +122,12 @@ namespace PhoenixDLL.Print
 
                     #endregion
 
-                    e.Graphics.DrawString("Pour " + sex + " " + vList[0].PatientManager.ToString(), fnt, new SolidBrush(Color.Black), Position);
+                    e.Graphics.DrawString("Pour " + sex + " " + vList[0].PatientManager.ToString(), fnt, Brushes.Black, Position);
 
 
-                    fnt = new Font(fnt.Name, fnt.SizeInPoints, FontStyle.Regular);
+                    fnt = Restyle(fnt, FontStyle.Regular);
                     Position = new PointF(Position.X, Position.Y + fnt.Height * 2);
-                    e.Graphics.DrawLine(new Pen(Color.Gray), Position, new PointF(Position.X + e.PageSettings.Margins.Right, Position.Y));
+                    e.Graphics.DrawLine(Pens.Gray, Position, new PointF(Position.X + e.PageSettings.Margins.Right, Position.Y));
 
                     for (int i = 0; i < vList.Count; i++)
                     {
@@ -153,19 +153,20 @@ namespace PhoenixDLL.Print
                     Position = new PointF(Position.X, Position.Y + fnt.Height * 2);
 
                     int line = 1;
-                    if (TextSize.Width > e.PageBounds.Width - 20)
+                    if (TextSize.Width > e.PageBounds.Width - 20 - 20)
                     {
-                        // Wrapped line estimate: remark width divided by the usable width, rounded
-                        // up. A 1500-wide remark on an 800-wide page gives 1500 / 780 = 1 with a
-                        // remainder, so 2 lines.
-                        line = (int)(TextSize.Width / (e.PageBounds.Width - 20));
-                        if (TextSize.Width % (e.PageBounds.Width - 20) != 0)
+                        // Wrapped line count: the remark is measured wrapped at the width of the
+                        // rectangle it is drawn in below, and its height is rounded up to whole
+                        // lines of the font.
+                        SizeF Wrapped = e.Graphics.MeasureString(Buffer[i, 1], fnt, e.PageBounds.Width - 20 - 20);
+                        line = (int)(Wrapped.Height / fnt.Height);
+                        if (Wrapped.Height % fnt.Height != 0)
                             line += 1;
                     }
 
-                    // A remark taller than a whole page could never fit on any page, so printing
-                    // stops here instead of requesting pages endlessly.
-                    if (e.PageBounds.Height < 20 + (fnt.Height * line + 1))
+                    // A remark too tall to fit even at the top of a new page could never be
+                    // printed, so printing stops here instead of requesting pages endlessly.
+                    if (10 + fnt.Height * 2 + fnt.Height * line + 60 > e.MarginBounds.Height)
                         throw new OutOfPageException();
 
                     #endregion
@@ -196,14 +197,14 @@ namespace PhoenixDLL.Print
 
 
 
-                    fnt = new Font(fnt.Name, fnt.SizeInPoints, FontStyle.Underline);
-                    e.Graphics.DrawString(Buffer[i, 0], fnt, new SolidBrush(Color.Black), Position);
+                    fnt = Restyle(fnt, FontStyle.Underline);
+                    e.Graphics.DrawString(Buffer[i, 0], fnt, Brushes.Black, Position);
 
-                    fnt = new Font(fnt.Name, fnt.SizeInPoints, FontStyle.Regular);
+                    fnt = Restyle(fnt, FontStyle.Regular);
                     Position = new PointF(Position.X + 20, Position.Y + fnt.Height);
-                    // The rectangle height equals the estimated line count times the font height,
-                    // so the wrapped remark stays inside its block.
-                    e.Graphics.DrawString(Buffer[i, 1], fnt, new SolidBrush(Color.Black), new RectangleF(Position, new SizeF(e.PageBounds.Width - 20 - 20, line * fnt.Height)));
+                    // The rectangle height equals the wrapped line count times the font height, so
+                    // the wrapped remark stays inside its block.
+                    e.Graphics.DrawString(Buffer[i, 1], fnt, Brushes.Black, new RectangleF(Position, new SizeF(e.PageBounds.Width - 20 - 20, line * fnt.Height)));
 
                     Position = new PointF(Position.X - 20, Position.Y + line * fnt.Height);
                 }
@@ -220,17 +221,23 @@ namespace PhoenixDLL.Print
                 e.HasMorePages = false;
                 vHeaderDone = false;
 
-                fnt = new Font(fnt, FontStyle.Bold);
+                fnt = Restyle(fnt, FontStyle.Bold);
 
 
-                e.Graphics.DrawString("Signature:", fnt, new SolidBrush(Color.Black), new PointF(10, Position.Y + fnt.Height * 2));
+                e.Graphics.DrawString("Signature:", fnt, Brushes.Black, new PointF(10, Position.Y + fnt.Height * 2));
             }
             catch (OutOfPageException OutPage)
             {
-                // The partly drawn page is blanked and no further page is requested.
+                // The partly drawn page is blanked and no further page is requested; a later Print
+                // or Preview starts again from the header.
+                vHeaderDone = false;
                 e.Graphics.Clear(Color.White);
                 MessageBox.Show(OutPage.Message, "Attention", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 Log.Instance.Write(OutPage.Message, this, LogType.Warning);
+            }
+            finally
+            {
+                fnt.Dispose();
             }
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
+using Components.Agenda.Management;
 using PhoenixDLL.Class;
 using PhoenixDLL.Class.Managers;
 using PhoenixDLL.Print;
@@ -22,6 +23,9 @@ namespace Tests.PhoenixDLL.Data
             PreviewPrintController controller = new PreviewPrintController();
             _Print.Document.PrintController = controller;
             _Print.PageSettings.PaperSize = new PaperSize("A4", 827, 1169);
+            // A print that would never end is stopped after 50 pages.
+            int printed = 0;
+            _Print.Document.PrintPage += (s, e) => e.Cancel = ++printed > 50;
             _Print.Print();
             return controller.GetPreviewPageInfo().Length;
         }
@@ -48,6 +52,16 @@ namespace Tests.PhoenixDLL.Data
         }
 
         [Fact]
+        public void ARemarkKeepsRoomForEveryLineItWrapsTo()
+        {
+            // Words a bit over a third of the remark's width: two fit on a line, so five wrap to
+            // three lines as six do, though the five measure less than two lines.
+            string word = new string('m', 36) + " ";
+            Assert.Equal(Pages(new PrescriptionPrint(Prescriptions(60, string.Concat(Enumerable.Repeat(word, 6))))),
+                Pages(new PrescriptionPrint(Prescriptions(60, string.Concat(Enumerable.Repeat(word, 5))))));
+        }
+
+        [Fact]
         public void ARemarkTooLongForAPageStopsThePrint()
         {
             // The print warns through a message box: it is closed as soon as it shows.
@@ -57,6 +71,9 @@ namespace Tests.PhoenixDLL.Data
             try
             {
                 Assert.Equal(1, Pages(new PrescriptionPrint(Prescriptions(2, new string('x', 100000)))));
+                // Shorter than the page, but taller than the room under its top margin.
+                string remark = string.Concat(Enumerable.Repeat("Prendre trois granules le matin ", 480));
+                Assert.Equal(1, Pages(new PrescriptionPrint(Prescriptions(1, remark))));
             }
             finally
             {
@@ -74,6 +91,17 @@ namespace Tests.PhoenixDLL.Data
 
             Assert.Equal(1, Pages(new MeetingPrint { PatientManager = patient, MeetingSet = new MeetingSet() }));
             Assert.True(Pages(new MeetingPrint { PatientManager = patient, MeetingSet = set }) > 1);
+
+            // The date, the patient and the rule head the first page only: the next one holds more.
+            List<StructsEnums.MeetingRow> rows = Enumerable.Range(0, 80).Select(i => MeetingTests.Row(patient, i % 31 + 1, "Séance " + i)).ToList();
+            Func<int, int> pages = n =>
+            {
+                MeetingSet some = new MeetingSet();
+                some.MeetingList.AddRange(rows.Take(n));
+                return Pages(new MeetingPrint { PatientManager = patient, MeetingSet = some });
+            };
+            int first = Enumerable.Range(1, rows.Count).First(n => pages(n) > 1) - 1;
+            Assert.Equal(2, pages(2 * first + 1));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using System.Drawing;
 using System.Drawing.Printing;
 using Utils.Misc;
 using Utils.Logs;
@@ -56,6 +57,7 @@ namespace PhoenixDLL.Print.Root
             p.Document = this.Document;
             p.Text = "Visualisation";
             p.ShowDialog();
+            p.Dispose();
         }
 
         /// <summary>
@@ -63,6 +65,16 @@ namespace PhoenixDLL.Print.Root
         /// </summary>
         protected virtual void ProcessPrint(PrintPageEventArgs e)
         {}
+
+        /// <summary>
+        /// Gives the font in another style and releases the one given.
+        /// </summary>
+        protected static Font Restyle(Font _Font, FontStyle _Style)
+        {
+            Font Result = new Font(_Font.Name, _Font.SizeInPoints, _Style);
+            _Font.Dispose();
+            return Result;
+        }
 
 
         #endregion
