@@ -74,25 +74,25 @@ namespace PhoenixDLL.Print
                     // margin on the header line.
                     string Date = TextManager.FirstUpper(System.DateTime.Today.ToLongDateString());
                     SizeF DateSize = e.Graphics.MeasureString(Date, PrintFont);
-                    e.Graphics.DrawString(Date, PrintFont, Brushes.Black,
+                    e.Graphics.DrawString(Date, PrintFont, new SolidBrush(Color.Black),
                         new PointF(e.PageBounds.Width - (e.PageSettings.Margins.Right + DateSize.Width), Pos.Y));
                     
                     // Two line heights below the date before the patient's name.
                     Pos = new PointF(e.PageSettings.Margins.Left, Pos.Y + PrintFont.Height * 2);
 
                     // Only the patient line is bold; the font is set back to regular right after.
-                    PrintFont = Restyle(PrintFont, FontStyle.Bold);
+                    PrintFont = new Font(PrintFont.Name, PrintFont.SizeInPoints, FontStyle.Bold);
 
                     e.Graphics.DrawString(TempRRDV + vPatientManager.ToString(), PrintFont,
-                        Brushes.Black, Pos);
+                        new SolidBrush(Color.Black), Pos);
 
-                    PrintFont = Restyle(PrintFont, FontStyle.Regular);
+                    PrintFont = new Font(PrintFont.Name, PrintFont.SizeInPoints, FontStyle.Regular);
 
                     // Prochaine ligne
                     Pos = new PointF(e.PageSettings.Margins.Left, Pos.Y + 2 * PrintFont.Height);
 
                     // The rule runs from the left margin to the right margin.
-                    e.Graphics.DrawLine(Pens.Gray, Pos, new PointF(e.MarginBounds.Right, Pos.Y));
+                    e.Graphics.DrawLine(new Pen(Color.Gray), Pos, new PointF(e.MarginBounds.Right, Pos.Y));
                     vIsFirstPage = false;
                 }
                 else
@@ -115,7 +115,7 @@ namespace PhoenixDLL.Print
                     }
 
                     e.Graphics.DrawString((Index + 1) + "- " + vMeetingSet[Index].ToString(), PrintFont,
-                        Brushes.Black, Pos);
+                        new SolidBrush(Color.Black), Pos);
                     Index++;
                 }
             }
@@ -124,10 +124,6 @@ namespace PhoenixDLL.Print
                 // Wipes whatever was already drawn on this page before warning the user.
                 e.Graphics.Clear(Color.White);
                 MessageBox.Show(oopex.Message, "Attention", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            }
-            finally
-            {
-                PrintFont.Dispose();
             }
         }
 

@@ -58,9 +58,9 @@ namespace PhoenixDLL.Print
 
         protected override void ProcessPrint(PrintPageEventArgs e)
         {
-            Font fnt = new Font("Times New Roman", 8);
             try
             {
+                Font fnt = new Font("Times New Roman", 8);
                 PointF Position = new PointF(10, 10);
 
                 if (!vHeaderDone)
@@ -69,7 +69,7 @@ namespace PhoenixDLL.Print
 
                     MaxWidth = new SizeF((float)e.PageSettings.Margins.Left, 0);
 
-                    fnt = Restyle(fnt, FontStyle.Bold);
+                    fnt = new Font(fnt.Name, fnt.SizeInPoints, FontStyle.Bold);
 
 
                     string tmp;
@@ -82,13 +82,13 @@ namespace PhoenixDLL.Print
                         tmp = DateTime.Today.ToLongDateString();
                     SizeF size = e.Graphics.MeasureString(tmp, fnt);
                     // Right-aligned: page width minus text width minus a 10-unit margin.
-                    e.Graphics.DrawString(tmp, fnt, Brushes.Black, new PointF(e.PageBounds.Width - size.Width - 10, Position.Y));
+                    e.Graphics.DrawString(tmp, fnt, new SolidBrush(Color.Black), new PointF(e.PageBounds.Width - size.Width - 10, Position.Y));
 
 
-                    e.Graphics.DrawString(vHeader, fnt, Brushes.Black, new PointF(Position.X, Position.Y + size.Height));
+                    e.Graphics.DrawString(vHeader, fnt, new SolidBrush(Color.Black), new PointF(Position.X, Position.Y + size.Height));
 
 
-                    fnt = Restyle(fnt, FontStyle.Regular);
+                    fnt = new Font(fnt.Name, fnt.SizeInPoints, FontStyle.Regular);
 
 
                     string[] str = { "\r\n", "\n" };
@@ -102,13 +102,13 @@ namespace PhoenixDLL.Print
                     // With Y at 10, a font height of 12 and 3 line breaks, the rule is drawn at 10
                     // + 36 + 20 = 66.
                     Position = new PointF(10, Position.Y + fnt.Height * +LineCount + 20);
-                    e.Graphics.DrawLine(Pens.Gray, Position, new PointF(Position.X + e.PageSettings.Margins.Right, Position.Y));
+                    e.Graphics.DrawLine(new Pen(Color.Gray), Position, new PointF(Position.X + e.PageSettings.Margins.Right, Position.Y));
 
 
                     if (vList.Count < 1)
                         return;
 
-                    fnt = Restyle(fnt, FontStyle.Italic);
+                    fnt = new Font(fnt.Name, fnt.SizeInPoints, FontStyle.Italic);
 
                     Position = new PointF(Position.X, Position.Y + fnt.Height);
 
@@ -122,12 +122,12 @@ namespace PhoenixDLL.Print
 
                     #endregion
 
-                    e.Graphics.DrawString("Pour " + sex + " " + vList[0].PatientManager.ToString(), fnt, Brushes.Black, Position);
+                    e.Graphics.DrawString("Pour " + sex + " " + vList[0].PatientManager.ToString(), fnt, new SolidBrush(Color.Black), Position);
 
 
-                    fnt = Restyle(fnt, FontStyle.Regular);
+                    fnt = new Font(fnt.Name, fnt.SizeInPoints, FontStyle.Regular);
                     Position = new PointF(Position.X, Position.Y + fnt.Height * 2);
-                    e.Graphics.DrawLine(Pens.Gray, Position, new PointF(Position.X + e.PageSettings.Margins.Right, Position.Y));
+                    e.Graphics.DrawLine(new Pen(Color.Gray), Position, new PointF(Position.X + e.PageSettings.Margins.Right, Position.Y));
 
                     for (int i = 0; i < vList.Count; i++)
                     {
@@ -197,14 +197,14 @@ namespace PhoenixDLL.Print
 
 
 
-                    fnt = Restyle(fnt, FontStyle.Underline);
-                    e.Graphics.DrawString(Buffer[i, 0], fnt, Brushes.Black, Position);
+                    fnt = new Font(fnt.Name, fnt.SizeInPoints, FontStyle.Underline);
+                    e.Graphics.DrawString(Buffer[i, 0], fnt, new SolidBrush(Color.Black), Position);
 
-                    fnt = Restyle(fnt, FontStyle.Regular);
+                    fnt = new Font(fnt.Name, fnt.SizeInPoints, FontStyle.Regular);
                     Position = new PointF(Position.X + 20, Position.Y + fnt.Height);
                     // The rectangle height equals the wrapped line count times the font height, so
                     // the wrapped remark stays inside its block.
-                    e.Graphics.DrawString(Buffer[i, 1], fnt, Brushes.Black, new RectangleF(Position, new SizeF(e.PageBounds.Width - 20 - 20, line * fnt.Height)));
+                    e.Graphics.DrawString(Buffer[i, 1], fnt, new SolidBrush(Color.Black), new RectangleF(Position, new SizeF(e.PageBounds.Width - 20 - 20, line * fnt.Height)));
 
                     Position = new PointF(Position.X - 20, Position.Y + line * fnt.Height);
                 }
@@ -221,10 +221,10 @@ namespace PhoenixDLL.Print
                 e.HasMorePages = false;
                 vHeaderDone = false;
 
-                fnt = Restyle(fnt, FontStyle.Bold);
+                fnt = new Font(fnt, FontStyle.Bold);
 
 
-                e.Graphics.DrawString("Signature:", fnt, Brushes.Black, new PointF(10, Position.Y + fnt.Height * 2));
+                e.Graphics.DrawString("Signature:", fnt, new SolidBrush(Color.Black), new PointF(10, Position.Y + fnt.Height * 2));
             }
             catch (OutOfPageException OutPage)
             {
@@ -234,10 +234,6 @@ namespace PhoenixDLL.Print
                 e.Graphics.Clear(Color.White);
                 MessageBox.Show(OutPage.Message, "Attention", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 Log.Instance.Write(OutPage.Message, this, LogType.Warning);
-            }
-            finally
-            {
-                fnt.Dispose();
             }
         }
 

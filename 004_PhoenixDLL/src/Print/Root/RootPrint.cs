@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using System.Drawing;
 using System.Drawing.Printing;
 using Utils.Misc;
 using Utils.Logs;
@@ -65,16 +64,6 @@ namespace PhoenixDLL.Print.Root
         /// </summary>
         protected virtual void ProcessPrint(PrintPageEventArgs e)
         {}
-
-        /// <summary>
-        /// Gives the font in another style and releases the one given.
-        /// </summary>
-        protected static Font Restyle(Font _Font, FontStyle _Style)
-        {
-            Font Result = new Font(_Font.Name, _Font.SizeInPoints, _Style);
-            _Font.Dispose();
-            return Result;
-        }
 
 
         #endregion
