@@ -78,9 +78,38 @@ namespace Tests.PhoenixDLL.Data
             p.SubDebt(2);
             Assert.Equal(10, p.Debt);
             Assert.Throws<ArgumentException>(() => p.SubDebt(11));
+            Assert.Equal(10, p.Debt);
             p.AddDebt(-50);
             Assert.Equal(0, p.Debt);
             Assert.Equal(12, PatientManager.Create(p.IDPatient).Debt);
+        }
+
+        /// <summary>
+        /// A drug or a fund loaded by Create and saved again keeps what the window does not show:
+        /// the drug's type, the fund's fee. A drug saved without a name loads too.
+        /// </summary>
+        [Fact]
+        public void DrugAndMutuelleKeepTheirTypeAndFeeThroughCreateAndUpdate()
+        {
+            DrugsTypeManager type = new DrugsTypeManager { Type = "Granules" };
+            type.Add();
+            DrugsManager drug = new DrugsManager { Name = "Arnica", Remark = "9 CH", DrugsType = type };
+            drug.Add();
+            drug = DrugsManager.Create(drug.ID);
+            drug.Remark = "15 CH";
+            drug.Update();
+            Assert.Equal(type.ID, Convert.ToInt32(TestDatabase.Query(DbPath, "SELECT id_Type FROM Medicament WHERE Rmq = ?", "15 CH").Rows[0][0]));
+            DrugsManager nameless = new DrugsManager();
+            nameless.Add();
+            Assert.False(DrugsManager.Create(nameless.ID).Empty);
+
+            MutuelleManager mutuelle = new MutuelleManager { Type = "MGEN" };
+            mutuelle.Add();
+            TestDatabase.Query(DbPath, "UPDATE Honoraire SET Prix = ? WHERE id_honoraire = ?", 45, mutuelle.ID);
+            mutuelle = MutuelleManager.Create(mutuelle.ID);
+            mutuelle.Type = "MAAF";
+            mutuelle.Update();
+            Assert.Equal(45, Convert.ToInt32(TestDatabase.Query(DbPath, "SELECT Prix FROM Honoraire WHERE Type = ?", "MAAF").Rows[0][0]));
         }
 
         [Fact]

@@ -61,10 +61,9 @@ namespace PhoenixDLL.Class.Managers
 		{
             try
             {
-                // Each double quote is doubled so the name stays inside the quoted literal. With
-                // no wildcard characters, LIKE matches the whole name, and a null name is checked
-                // as an empty one.
-                string req = "SELECT COUNT(*) FROM Medicament WHERE Nom LIKE \"" + (Name ?? "").Replace("\"", "\"\"") + "\";";
+                // Each double quote is doubled so the name stays inside the quoted literal. The
+                // whole name is compared, and a null name is checked as an empty one.
+                string req = "SELECT COUNT(*) FROM Medicament WHERE Nom = \"" + (Name ?? "").Replace("\"", "\"\"") + "\";";
                 int nbTuples = (int)SqlManager.ExecuteScalar(req);
 
                 if (nbTuples > 0) // il existe deja un medoc avec le meme nom...
@@ -140,10 +139,13 @@ namespace PhoenixDLL.Class.Managers
                     // Marks the loaded copy as backed by an existing row.
                     manager.vEmpty = false;
                     manager.ID = (int)set.Tables[0].Rows[0]["id_Medicament"];
-                    manager.Name = (string)set.Tables[0].Rows[0]["Nom"];
-                    // A direct cast fails on a database null, so the Rmq and Nom columns must hold
-                    // strings for the load to succeed.
-                    manager.Remark = (string)set.Tables[0].Rows[0]["Rmq"];
+                    // A database null in Nom, Rmq or id_Type keeps the default value.
+                    if (!set.Tables[0].Rows[0]["Nom"].Equals(DBNull.Value))
+                        manager.Name = (string)set.Tables[0].Rows[0]["Nom"];
+                    if (!set.Tables[0].Rows[0]["Rmq"].Equals(DBNull.Value))
+                        manager.Remark = (string)set.Tables[0].Rows[0]["Rmq"];
+                    if (!set.Tables[0].Rows[0]["id_Type"].Equals(DBNull.Value))
+                        manager.DrugsType = DrugsTypeManager.Create((int)set.Tables[0].Rows[0]["id_Type"]);
 					return manager;
 
 				}

@@ -53,7 +53,7 @@ namespace PhoenixDLL.Class.Managers
                 // Both sides are upper-cased, so the duplicate check ignores case. For example,
                 // "Mgen" and "MGEN" count as the same fund. A null Type throws here, before any
                 // dialog appears.
-                string req = "SELECT COUNT(*) FROM Honoraire WHERE UCASE(Type) LIKE \"" + Type.ToUpper().Replace("\"", "\"\"") + "\"";
+                string req = "SELECT COUNT(*) FROM Honoraire WHERE UCASE(Type) = \"" + Type.ToUpper().Replace("\"", "\"\"") + "\"";
                 int nbTuples = (int)SqlManager.ExecuteScalar(req);
 
                 if (nbTuples > 0)
@@ -100,8 +100,8 @@ namespace PhoenixDLL.Class.Managers
 		}
 
 		/// <summary>
-		/// Uses a separate OleDbSql and a plain query, and returns a new instance. Only
-		/// id_honoraire and Type are read, so the price of the returned copy stays 0.
+		/// Uses a separate OleDbSql and a plain query, and returns a new instance with the row's
+		/// id_honoraire, Type and Prix.
 		/// </summary>
 		public MutuelleManager Create()
 		{
@@ -118,6 +118,8 @@ namespace PhoenixDLL.Class.Managers
                     manager2.vEmpty = false;
                     manager2.ID = (int)set.Tables[0].Rows[0]["id_honoraire"];
                     manager2.Type = (string)set.Tables[0].Rows[0]["Type"];
+                    if (!set.Tables[0].Rows[0]["Prix"].Equals(DBNull.Value))
+                        manager2.vPrix = (int)set.Tables[0].Rows[0]["Prix"];
 					return manager2;
                 }
 	

@@ -469,7 +469,7 @@ namespace PhoenixDLL.Class.Managers {
         public void AddToDebt(int _Sum) {
             if (IDPatient != 0 && IDPatient != -1) {
                 vDette += _Sum;
-                SqlManager.ExecuteNonQuery("UPDATE Patient SET dette_Patient = " + vDette + " WHERE id_Patient = " + IDPatient);
+                SqlManager.ExecuteNonQuery("UPDATE Patient SET dette_Patient = " + vDette.ToString(System.Globalization.CultureInfo.InvariantCulture) + " WHERE id_Patient = " + IDPatient);
             } else {
                 throw new ArgumentException("Erreur identifiant du patient incorrect");
             }
@@ -494,7 +494,7 @@ namespace PhoenixDLL.Class.Managers {
         /// is inserted and IDPatient keeps its previous value.
         /// </summary>
         public void Add() {
-            string str = "SELECT COUNT(*) FROM Patient WHERE UCASE(Nom) LIKE \"" + FamillyName.ToUpper().Replace("\"", "\"\"") + "\" AND UCASE(Prenom) LIKE \"" + Surname.ToUpper().Replace("\"", "\"\"") + "\"";
+            string str = "SELECT COUNT(*) FROM Patient WHERE UCASE(Nom) = \"" + FamillyName.ToUpper().Replace("\"", "\"\"") + "\" AND UCASE(Prenom) = \"" + Surname.ToUpper().Replace("\"", "\"\"") + "\"";
             int rv = (int)SqlManager.ExecuteScalar(str);
             if (rv > 0) {
                 DialogResult answer = MessageBox.Show("Un patient avec le même nom et prénom existe. Voulez-vous faire l'ajout malgré tout?", "Attention", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
@@ -691,13 +691,13 @@ namespace PhoenixDLL.Class.Managers {
 
         /// <summary>
         /// Changes only the value in memory. Nothing is saved until Update, AddToDebt or UpdateDebt
-        /// runs. It throws when the sum is larger than the current debt.
+        /// runs. It throws, leaving the debt unchanged, when the sum is larger than the current debt.
         /// </summary>
         public void SubDebt(int _Sum) {
-            vDette -= _Sum;
-            if (vDette < 0) {
+            if (vDette - _Sum < 0) {
                 throw new ArgumentException("Tentative de soustraction d'une somme supérieure à la dette.");
             }
+            vDette -= _Sum;
         }
 
         /// <summary>

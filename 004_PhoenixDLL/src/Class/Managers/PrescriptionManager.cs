@@ -131,7 +131,7 @@ namespace PhoenixDLL.Class.Managers
                     manager.Remark = row["Rmq"].Equals(DBNull.Value) ? "" : (string)row["Rmq"];
                     manager.PatientManager = PatientManager.Create((int)row["id_Patient"]);
                     manager.DrugsManager = DrugsManager.Create((int)row["id_Medicament"]);
-                    // DrugsManager.Create leaves the type empty; it is read from the drug's row.
+                    // The drug's type, read again from the drug's row.
                     if (!row["id_Type"].Equals(DBNull.Value))
                         manager.DrugsManager.DrugsType = DrugsTypeManager.Create((int)row["id_Type"]);
                     return manager;
