@@ -31,7 +31,7 @@ namespace PhoenixDLL.Class
         {
             // Now() is evaluated by the database when the query runs, so past appointments are
             // left out and the list is not refreshed after construction.
-            SqlManager.SqlQuery = "SELECT * FROM Rendez-Vous WHERE ID_Patient = " + vPatientManager.IDPatient + " AND Debut >= Now();";
+            SqlManager.SqlQuery = "SELECT * FROM RendezVous WHERE ID_Patient = " + vPatientManager.IDPatient + " AND Debut >= Now();";
             DataSet set = new DataSet();
             int count = SqlManager.ExecuteSql(ref set);
 
@@ -47,15 +47,16 @@ namespace PhoenixDLL.Class
 
             for (int i = 0; i < set.Tables[0].Rows.Count; i++)
             {
+                vMeetingList[i] = new MeetingManager();
                 vMeetingList[i].Came = (bool)set.Tables[0].Rows[i]["came_to_rdv"];
                 vMeetingList[i].End = (DateTime)set.Tables[0].Rows[i]["Fin"];
                 vMeetingList[i].IDMeeting = (int)set.Tables[0].Rows[i]["id_Rdv"];
-                vMeetingList[i].Message = (string)set.Tables[0].Rows[i]["Message"];
+                vMeetingList[i].Message = set.Tables[0].Rows[i]["Message"].Equals(DBNull.Value) ? "" : (string)set.Tables[0].Rows[i]["Message"];
                 // Each appointment row triggers its own patient lookup.
                 vMeetingList[i].Patient = PatientManager.Create((int)set.Tables[0].Rows[i]["id_patient"]);
                 vMeetingList[i].Payed = (bool)set.Tables[0].Rows[i]["a_paye"];
                 vMeetingList[i].Start = (DateTime)set.Tables[0].Rows[i]["Debut"];
-                vMeetingList[i].Title = (string)set.Tables[0].Rows[i]["Titre"];
+                vMeetingList[i].Title = set.Tables[0].Rows[i]["Titre"].Equals(DBNull.Value) ? "" : (string)set.Tables[0].Rows[i]["Titre"];
             }
 
 

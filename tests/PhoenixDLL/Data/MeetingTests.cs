@@ -66,5 +66,19 @@ namespace Tests.PhoenixDLL.Data
             Assert.False(meeting.Came);
             Assert.ThrowsAny<Exception>(() => PartialMeetingManager.Create(set[0].IDMeeting + 1));
         }
+
+        [Fact]
+        public void AMeetingWithNoTitleNorMessageLoads()
+        {
+            StructsEnums.MeetingRow row = Row(ManagerTests.Patient("Petit"), 7, null);
+            row.Message = null;
+            MeetingSet set = new MeetingSet();
+            set.Add(row);
+
+            MeetingManager meeting = MeetingManager.Create(set[0].IDMeeting);
+            Assert.Equal("", meeting.Title);
+            Assert.Equal("", meeting.Message);
+            Assert.Equal("", PartialMeetingManager.Create(set[0].IDMeeting).Message);
+        }
     }
 }

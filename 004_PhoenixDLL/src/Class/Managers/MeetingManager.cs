@@ -63,8 +63,8 @@ namespace PhoenixDLL.Class.Managers
 
 		public void Add()
 		{
-			// There is no output parameter here, so IDMeeting keeps its previous value after the
-			// insert.
+			// The new row's key comes back through obj and becomes IDMeeting, so Update and Delete
+			// reach the added row.
 			SqlManager.PrepareProcedure("INSERT_RendezVous");
 			SqlManager.Parameters.Add("[_IDPatient]", System.Data.OleDb.OleDbType.Integer).Value = this.Patient.IDPatient;
 			SqlManager.Parameters.Add("[_Debut]", System.Data.OleDb.OleDbType.Date).Value = this.Start;
@@ -72,7 +72,9 @@ namespace PhoenixDLL.Class.Managers
 			SqlManager.Parameters.Add("[_Titre]", System.Data.OleDb.OleDbType.VarChar).Value = Title;
 			SqlManager.Parameters.Add("[Msg]", System.Data.OleDb.OleDbType.VarChar).Value = Message;
 
-			SqlManager.ExecuteNonQueryProcedure();
+			object obj = new object();
+			SqlManager.ExecuteNonQueryProcedure(ref obj);
+			IDMeeting = (int)obj;
 		}
 
 		public void Delete()
@@ -96,16 +98,16 @@ namespace PhoenixDLL.Class.Managers
 				throw new Exception("Aucun rendez-vous n'existe pour cet identifiant!");
 
 			MeetingManager meeting = new MeetingManager();
+			meeting.vEmpty = false;
 			meeting.IDMeeting = (int)setCreate.Tables[0].Rows[0]["id_Rdv"];
 			meeting.Patient = PatientManager.Create((int)setCreate.Tables[0].Rows[0]["id_Patient"]);
 			meeting.Came = (bool)setCreate.Tables[0].Rows[0]["came_to_rdv"];
 			meeting.Payed = (bool)setCreate.Tables[0].Rows[0]["a_paye"];
 			meeting.Start = (DateTime)setCreate.Tables[0].Rows[0]["Debut"];
 			meeting.End = (DateTime)setCreate.Tables[0].Rows[0]["Fin"];
-			// Direct casts: a null Titre or Message throws InvalidCastException here, whereas
-			// MeetingSet.Fill maps null to "".
-			meeting.Title = (string)setCreate.Tables[0].Rows[0]["Titre"];
-			meeting.Message = (string)setCreate.Tables[0].Rows[0]["Message"];
+			// A null Titre or Message becomes "", as MeetingSet.Fill maps it.
+			meeting.Title = setCreate.Tables[0].Rows[0]["Titre"].Equals(DBNull.Value) ? "" : (string)setCreate.Tables[0].Rows[0]["Titre"];
+			meeting.Message = setCreate.Tables[0].Rows[0]["Message"].Equals(DBNull.Value) ? "" : (string)setCreate.Tables[0].Rows[0]["Message"];
 			return meeting;
 		}
 

@@ -35,8 +35,8 @@ namespace PhoenixDLL.Class.Managers
             mm.Payed = (bool)ds.Tables[0].Rows[0]["a_paye"];
             mm.Start = (DateTime)ds.Tables[0].Rows[0]["Debut"];
             mm.End = (DateTime)ds.Tables[0].Rows[0]["Fin"];
-            mm.Title = (string)ds.Tables[0].Rows[0]["Titre"];
-            mm.Message = (string)ds.Tables[0].Rows[0]["Message"];
+            mm.Title = ds.Tables[0].Rows[0]["Titre"].Equals(DBNull.Value) ? "" : (string)ds.Tables[0].Rows[0]["Titre"];
+            mm.Message = ds.Tables[0].Rows[0]["Message"].Equals(DBNull.Value) ? "" : (string)ds.Tables[0].Rows[0]["Message"];
 
             return mm;
         }
