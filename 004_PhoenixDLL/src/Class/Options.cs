@@ -40,6 +40,8 @@ namespace PhoenixDLL.Class
             
                 //L'initialisation doit démarrer par la clé de base de la base pour obtenir le chemin d'accès 
                 //à la derniere base chargée.
+                // The registry reads the path through Instance, which must already be this object.
+                _Options = this;
                 RegistryManager.ProcessRegistry();
                               
             
@@ -488,10 +490,8 @@ namespace PhoenixDLL.Class
         {
             get
             {
-                // A stored "\r\n" also contains "\n", so it comes out as "\r\r\n". Because of
-                // this, every round trip through SavedOptions adds one more "\r" before each line
-                // break.
-                return vPrintPrescriptionHeader.Replace("\n", "\r\n");
+                // Every line break, whether stored as "\n" or "\r\n", comes out as one "\r\n".
+                return vPrintPrescriptionHeader.Replace("\r\n", "\n").Replace("\n", "\r\n");
             }
             set
             {
@@ -1060,10 +1060,10 @@ namespace PhoenixDLL.Class
             Options.Instance.NonMeetingBackColor = vNonMeetingBackColor;
 
             Options.Instance.PataMenu = vPataMenu;
-            // The Path setter throws FileNotFoundException if the saved file no longer exists. In
-            // that case the properties after this line are not restored, and the reset of
-            // IsEventable at the end of Undo never runs.
-            Options.Instance.Path = vPath;
+            // The Path setter throws FileNotFoundException if the saved file no longer exists, so
+            // a path whose file is gone is not restored; the other options still are.
+            if (File.Exists(vPath))
+                Options.Instance.Path = vPath;
             Options.Instance.PegaMenu = vPegaMenu;
             Options.Instance.PrinterSettingsPrescritions = vPrinterSettingsPrescritions;
             Options.Instance.PrintPrescriptionHeader = vPrintPrescriptionHeader;

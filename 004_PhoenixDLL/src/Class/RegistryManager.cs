@@ -44,7 +44,9 @@ namespace PhoenixDLL.Class
 			try
 			{
 				// CreateSubKey opens the key if it already exists, so this also replaces a null
-				// RKey.
+				// RKey; a key already open is closed first.
+				if (RKey != null)
+					RKey.Close();
 				RKey = Registry.CurrentUser.CreateSubKey(RegistryPath, RegistryKeyPermissionCheck.Default);
 				string path = Options.Instance.Path;
 				RKey.SetValue("DataBase", path);
@@ -70,10 +72,10 @@ namespace PhoenixDLL.Class
 		/// </summary>
 		public static void ProcessRegistry()
 		{
-			// ResetPath writes through RKey as it was opened at load, before ResetDataBase reopens
-			// the key.
-			ResetPath();
+			// ResetDataBase runs first because it opens or creates RKey, which ResetPath then
+			// writes to.
 			ResetDataBase();
+			ResetPath();
 			ResetOptions();
 		}
 		#endregion

@@ -77,6 +77,21 @@ namespace Tests.PhoenixDLL.Data
         }
 
         [Fact]
+        public void AMultiLineHeaderReadsBackAsItWasSet()
+        {
+            string header = Options.Instance.PrintPrescriptionHeader;
+            try
+            {
+                Options.Instance.PrintPrescriptionHeader = "Dr Martin\r\nLyon";
+                Assert.Equal("Dr Martin\r\nLyon", Options.Instance.PrintPrescriptionHeader);
+            }
+            finally
+            {
+                Options.Instance.PrintPrescriptionHeader = header;
+            }
+        }
+
+        [Fact]
         public void AFirstRunWritesTheRegistryKeys()
         {
             RegistrySnapshot before = new RegistrySnapshot();
