@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 
 using Utils.DataBase;
 using Utils.Logs;
@@ -113,10 +114,10 @@ namespace PhoenixDLL.Class
                 DataSet ds = new DataSet();
 
                 // Both comparisons are strict, so someone born exactly on a bound date is
-                // excluded.
+                // excluded. The dates are written yyyy/MM/dd whatever the culture.
                 SqlManager.SqlQuery = "SELECT * FROM Patient WHERE DateNaissance < FORMAT(\"" +
-                    _FromDate.ToString("d") + "\",\"yyyy/mm/dd\") AND DateNaissance > FORMAT(\"" +
-                    _ToDate.ToString("d") + "\",\"yyyy/mm/dd\")";
+                    _FromDate.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + "\",\"yyyy/mm/dd\") AND DateNaissance > FORMAT(\"" +
+                    _ToDate.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + "\",\"yyyy/mm/dd\")";
 
                 SqlManager.ExecuteSql(ref ds);
                 return ds;
