@@ -40,8 +40,8 @@ namespace PhoenixMoney.GUI
 		#region Events
 
 		/// <summary>
-		/// SubDebt only changes the debt in memory and throws, already lowered, on a payment above
-		/// the debt: the old debt is then put back and nothing is saved. AddToDebt and UpdateDebt
+		/// SubDebt only changes the debt in memory and throws, leaving it as it was, on a payment above
+		/// the debt: the old debt is then set again and nothing is saved. AddToDebt and UpdateDebt
 		/// save at once.
 		/// </summary>
 		private void Click_OK(object sender, EventArgs e)
