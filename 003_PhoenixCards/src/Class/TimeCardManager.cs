@@ -60,17 +60,16 @@ namespace PhoenixCards.Class
                 for (int i = 0; i < lDataSet.Tables[0].Rows.Count; i++)
                 {
                     MeetingManager lMeetingManager = new MeetingManager();
-                    // Direct casts throw on a DBNull column, so Message, Titre and the other read
-                    // columns must never be null in these rows.
+                    // A null Message or Titre becomes ""; the other read columns must never be null.
                     lMeetingManager.Came = (bool)lDataSet.Tables[0].Rows[i]["Came_To_Rdv"];
                     lMeetingManager.End = (DateTime)lDataSet.Tables[0].Rows[i]["Fin"];
                     lMeetingManager.IDMeeting = (int)lDataSet.Tables[0].Rows[i]["ID_Rdv"];
-                    lMeetingManager.Message = (string)lDataSet.Tables[0].Rows[i]["Message"];
+                    lMeetingManager.Message = lDataSet.Tables[0].Rows[i]["Message"].Equals(DBNull.Value) ? "" : (string)lDataSet.Tables[0].Rows[i]["Message"];
                     // Every meeting shares the same PatientManager instance as this object.
                     lMeetingManager.Patient = PatientManager;
                     lMeetingManager.Payed = (bool)lDataSet.Tables[0].Rows[i]["a_paye"];
                     lMeetingManager.Start = (DateTime)lDataSet.Tables[0].Rows[i]["Debut"];
-                    lMeetingManager.Title = (string)lDataSet.Tables[0].Rows[i]["Titre"];
+                    lMeetingManager.Title = lDataSet.Tables[0].Rows[i]["Titre"].Equals(DBNull.Value) ? "" : (string)lDataSet.Tables[0].Rows[i]["Titre"];
                     vMeetingManager.Add(lMeetingManager);
                 }
             }
