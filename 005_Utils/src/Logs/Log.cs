@@ -362,8 +362,10 @@ namespace Utils.Logs
 				string CommandLine = this.CommandLine;
 
 				// Cuts at the last backslash (or slash, under Mono) in the full command line, so a
-				// separator in an argument moves the cut into the arguments.
-				CommandLine = CommandLine.Remove(CommandLine.LastIndexOfAny(new char[] { '\\', '/' }));
+				// separator in an argument moves the cut into the arguments. A program started by its
+				// bare name (no separator) is in the current directory.
+				int iCut = CommandLine.LastIndexOfAny(new char[] { '\\', '/' });
+				CommandLine = iCut < 0 ? System.Environment.CurrentDirectory : CommandLine.Remove(iCut);
 
 				CommandLine = CommandLine.Trim(new char[] { '\"' });
 
