@@ -421,7 +421,7 @@ namespace PhoenixDLL.Class
                         // restore the path without being asked to restart.
                         if (this.vEventable)
                         {
-                            this.OnRestardNeeded();
+                            this.OnRestartNeeded();
                         }
                     }
                 }
@@ -827,26 +827,26 @@ namespace PhoenixDLL.Class
         }
 
         [NonSerialized]
-        private OnRestardNeededHandler DelegateOnRestardNeeded;
+        private OnRestartNeededHandler DelegateOnRestartNeeded;
         [Browsable(false)]
 
-        public event OnRestardNeededHandler RestartNeeded 
+        public event OnRestartNeededHandler RestartNeeded 
         {
             add
             {
-                DelegateOnRestardNeeded += value;
+                DelegateOnRestartNeeded += value;
             }
             remove
             {
-                DelegateOnRestardNeeded -= value;
+                DelegateOnRestartNeeded -= value;
             }
         }
 
-        protected virtual void OnRestardNeeded()
+        protected virtual void OnRestartNeeded()
         {
-            if (DelegateOnRestardNeeded != null)
+            if (DelegateOnRestartNeeded != null)
             {
-                DelegateOnRestardNeeded(this, new EventArgs());
+                DelegateOnRestartNeeded(this, new EventArgs());
             }
         }
 

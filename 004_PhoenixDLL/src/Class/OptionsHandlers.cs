@@ -10,5 +10,5 @@ namespace PhoenixDLL.Class
     /// <summary>
     /// Raised by Options when a change (the database path) needs the program to restart.
     /// </summary>
-    public delegate void OnRestardNeededHandler(object sender, EventArgs e);
+    public delegate void OnRestartNeededHandler(object sender, EventArgs e);
 }

@@ -31,7 +31,7 @@ namespace Tests.PhoenixDLL.Data
         public void PathRefusesAMissingFileAndAsksForARestartOnANewOne()
         {
             int restarts = 0;
-            OnRestardNeededHandler handler = (s, e) => restarts++;
+            OnRestartNeededHandler handler = (s, e) => restarts++;
             Options.Instance.RestartNeeded += handler;
             try
             {
@@ -60,7 +60,7 @@ namespace Tests.PhoenixDLL.Data
             Options.Instance.Path = TestDatabase.Create();
 
             int restarts = 0;
-            OnRestardNeededHandler handler = (s, e) => restarts++;
+            OnRestartNeededHandler handler = (s, e) => restarts++;
             Options.Instance.RestartNeeded += handler;
             try
             {
