@@ -107,20 +107,20 @@ namespace PhoenixDLL.Class.Managers
 		{
 			try
 			{
-                OleDbSql manager = new OleDbSql(Options.GetInstance().Path);
+                OleDbSql SqlManager = new OleDbSql(Options.GetInstance().Path);
                 DataSet set = new System.Data.DataSet();
-				int count = manager.ExecuteSql("SELECT * FROM Honoraire WHERE id_honoraire =" + vID, ref set);
+				int count = SqlManager.ExecuteSql("SELECT * FROM Honoraire WHERE id_honoraire =" + vID, ref set);
 
 				if (count > 0)
                 {
-                    MutuelleManager manager2 = new MutuelleManager();
+                    MutuelleManager manager = new MutuelleManager();
                     // Marks the loaded copy as backed by an existing row.
-                    manager2.vEmpty = false;
-                    manager2.ID = (int)set.Tables[0].Rows[0]["id_honoraire"];
-                    manager2.Type = (string)set.Tables[0].Rows[0]["Type"];
+                    manager.vEmpty = false;
+                    manager.ID = (int)set.Tables[0].Rows[0]["id_honoraire"];
+                    manager.Type = (string)set.Tables[0].Rows[0]["Type"];
                     if (!set.Tables[0].Rows[0]["Prix"].Equals(DBNull.Value))
-                        manager2.vPrix = (int)set.Tables[0].Rows[0]["Prix"];
-					return manager2;
+                        manager.vPrix = (int)set.Tables[0].Rows[0]["Prix"];
+					return manager;
                 }
 	
 				return new MutuelleManager();

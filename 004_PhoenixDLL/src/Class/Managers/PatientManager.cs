@@ -270,10 +270,10 @@ namespace PhoenixDLL.Class.Managers {
                 throw;
             }
             if (nbLine > 0) {
-                ReputationManager m_doctor = new ReputationManager();
-                m_doctor.Label = (string)returnValue.Tables[0].Rows[0]["Label"];
-                m_doctor.ID = (int)returnValue.Tables[0].Rows[0]["ID_Reputation"];
-                return m_doctor;
+                ReputationManager m_reputation = new ReputationManager();
+                m_reputation.Label = (string)returnValue.Tables[0].Rows[0]["Label"];
+                m_reputation.ID = (int)returnValue.Tables[0].Rows[0]["ID_Reputation"];
+                return m_reputation;
             } else {
                 return new ReputationManager();
             }
@@ -336,10 +336,10 @@ namespace PhoenixDLL.Class.Managers {
                 throw;
             }
             if (nbLine > 0) {
-                MutuelleManager m_doctor = new MutuelleManager();
-                m_doctor.Type = (string)returnValue.Tables[0].Rows[0]["Type"];
-                m_doctor.ID = (int)returnValue.Tables[0].Rows[0]["id_honoraire"];
-                return m_doctor;
+                MutuelleManager m_mutuelle = new MutuelleManager();
+                m_mutuelle.Type = (string)returnValue.Tables[0].Rows[0]["Type"];
+                m_mutuelle.ID = (int)returnValue.Tables[0].Rows[0]["id_honoraire"];
+                return m_mutuelle;
             } else {
                 return new MutuelleManager();
             }

@@ -184,10 +184,10 @@ namespace PhoenixDLL.Class.Managers
         /// </summary>
         public static ReputationManager Create(int _ID)
         {
-            ReputationManager patient = new ReputationManager();
-            patient.ID = _ID;
+            ReputationManager manager = new ReputationManager();
+            manager.ID = _ID;
 
-            return patient.Create();
+            return manager.Create();
         }
 
         #endregion
