@@ -129,8 +129,7 @@ namespace PhoenixDLL.Class
 		{
 			get
 			{
-				RegistryKey RKeyXor = Registry.CurrentUser;
-				RegistryKey optionsKey = RKeyXor.OpenSubKey(RegistryPath, true);
+				RegistryKey optionsKey = Registry.CurrentUser.OpenSubKey(RegistryPath, true);
 
 				string temp;
 				if(optionsKey == null)
