@@ -83,7 +83,7 @@ namespace PhoenixDLL.Class
 			{
 				// Create throws when no row exists for this identifier, so removing an unknown
 				// meeting stops here before any DELETE is sent.
-				Managers.MeetingManager temp = Managers.MeetingManager.Create(_Value.IDMeeting);
+				Managers.MeetingManager.Create(_Value.IDMeeting);
 				SqlManager.PrepareProcedure("DELETE_RendezVous");
 
 				SqlManager.Parameters.Add("_ID", System.Data.OleDb.OleDbType.Integer).Value = _Value.IDMeeting;
@@ -109,7 +109,7 @@ namespace PhoenixDLL.Class
 		{
 			try
 			{
-				Managers.MeetingManager temp = Managers.MeetingManager.Create(_IDMeeting);
+				Managers.MeetingManager.Create(_IDMeeting);
 				SqlManager.PrepareProcedure("DELETE_RendezVous");
 				SqlManager.Parameters.Add("_ID", System.Data.OleDb.OleDbType.Integer).Value = _IDMeeting;
 
@@ -325,8 +325,7 @@ namespace PhoenixDLL.Class
 				{
 					// The long date with its first letter capitalized, then " de " start time " à
 					// " end time; the date and time formats follow the current culture.
-					string temp = Utils.Misc.TextManager.FirstUpper(_Value.StartDate.ToLongDateString()) + " de " + _Value.StartDate.ToShortTimeString() + " à " + _Value.EndDate.ToShortTimeString();
-					Result.Add(temp);
+					Result.Add(Utils.Misc.TextManager.FirstUpper(_Value.StartDate.ToLongDateString()) + " de " + _Value.StartDate.ToShortTimeString() + " à " + _Value.EndDate.ToShortTimeString());
 				}
 				return Result;
 			}

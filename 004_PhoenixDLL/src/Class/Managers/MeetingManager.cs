@@ -148,9 +148,7 @@ namespace PhoenixDLL.Class.Managers
 		{
 			// Only the start date is printed, so a meeting ending on another day shows just its
 			// start day.
-			string temp = "Le " + vStart.ToShortDateString() + " de " + vStart.ToShortTimeString() + " à " + vEnd.ToShortTimeString(); ;
-
-			return temp;
+			return "Le " + vStart.ToShortDateString() + " de " + vStart.ToShortTimeString() + " à " + vEnd.ToShortTimeString();
 		}
 		#endregion
 		#endregion
