@@ -514,7 +514,7 @@ namespace PhoenixDLL.Class
             }
         }
         [Browsable(false)]
-        public PrinterSettings PrinterSettingsPrescritions
+        public PrinterSettings PrinterSettingsPrescriptions
         {
             get
             {
@@ -1022,7 +1022,7 @@ namespace PhoenixDLL.Class
             vPataMenu = Options.Instance.PataMenu;
             vPath = Options.Instance.Path;
             vPegaMenu = Options.Instance.PegaMenu;
-            vPrinterSettingsPrescritions = Options.Instance.PrinterSettingsPrescritions;
+            vPrinterSettingsPrescritions = Options.Instance.PrinterSettingsPrescriptions;
             // This reads through the getter, which turns every "\n" into "\r\n". When Undo writes
             // the value back, it is stored with "\r\n" line breaks.
             vPrintPrescriptionHeader = Options.Instance.PrintPrescriptionHeader;
@@ -1065,7 +1065,7 @@ namespace PhoenixDLL.Class
             if (File.Exists(vPath))
                 Options.Instance.Path = vPath;
             Options.Instance.PegaMenu = vPegaMenu;
-            Options.Instance.PrinterSettingsPrescritions = vPrinterSettingsPrescritions;
+            Options.Instance.PrinterSettingsPrescriptions = vPrinterSettingsPrescritions;
             Options.Instance.PrintPrescriptionHeader = vPrintPrescriptionHeader;
             Options.Instance.SecondMeetingFadeColor = vSecondMeetingFadeColor;
             Options.Instance.TodayBackColor = vTodayBackColor;

@@ -59,7 +59,7 @@ namespace PhoenixPrescription.GUI
 		private PrescriptionPrint GetPrint()
 		{
 			PrescriptionPrint wPrint = new PrescriptionPrint(this.GetPrescriptions());
-			wPrint.Document.PrinterSettings = Options.Instance.PrinterSettingsPrescritions;
+			wPrint.Document.PrinterSettings = Options.Instance.PrinterSettingsPrescriptions;
 			return wPrint;
 		}
 
