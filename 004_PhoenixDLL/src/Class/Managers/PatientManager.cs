@@ -653,24 +653,24 @@ namespace PhoenixDLL.Class.Managers {
                 // vDette is set directly, which skips the confirmation dialog in the Debt setter.
                 // A float is truncated toward zero, so 12.7 becomes 12. Any other type, including
                 // DBNull, is logged and the debt stays at 0.
-                object type = returnValue.Tables[0].Rows[0]["Dette_Patient"];
-                if (type.GetType() == typeof(int)) {
-                    m_patient.vDette = (int)type;
-                } else if (type.GetType() == typeof(float)) {
-                    m_patient.vDette = (int)(float)type;
+                object cell = returnValue.Tables[0].Rows[0]["Dette_Patient"];
+                if (cell.GetType() == typeof(int)) {
+                    m_patient.vDette = (int)cell;
+                } else if (cell.GetType() == typeof(float)) {
+                    m_patient.vDette = (int)(float)cell;
                 } else {
-                    Log.Instance.Write("Problème de casting de la dette (" + type.GetType().ToString() + " to int)", this, LogType.Warning);
+                    Log.Instance.Write("Problème de casting de la dette (" + cell.GetType().ToString() + " to int)", this, LogType.Warning);
                 }
 
                 // Honoraire follows the same conversion rules as the debt. An unmatched type
                 // leaves it at 0.
-                type = returnValue.Tables[0].Rows[0]["Honoraire"];
-                if (type.GetType() == typeof(int)) {
-                    m_patient.Honoraire = (int)type;
-                } else if (type.GetType() == typeof(float)) {
-                    m_patient.Honoraire = (int)(float)type;
+                cell = returnValue.Tables[0].Rows[0]["Honoraire"];
+                if (cell.GetType() == typeof(int)) {
+                    m_patient.Honoraire = (int)cell;
+                } else if (cell.GetType() == typeof(float)) {
+                    m_patient.Honoraire = (int)(float)cell;
                 } else {
-                    Log.Instance.Write("Problème de casting de la dette (" + type.GetType().ToString() + " to int)", this, LogType.Warning);
+                    Log.Instance.Write("Problème de casting de la dette (" + cell.GetType().ToString() + " to int)", this, LogType.Warning);
                 }
                 return m_patient;
             } else {
