@@ -2864,7 +2864,7 @@ namespace PhoenixCards.GUI
 			fr_MutuelleSeeker seeker = new fr_MutuelleSeeker();
 			seeker.Text = "Recherche d'une mutuelle...";															// Changement de texte
 			// The add button is hidden because this seeker is used only to pick an existing entry.
-			seeker.btn_AddReputation.Visible = false;
+			seeker.btn_Add.Visible = false;
 			DialogResult r = seeker.ShowDialog();	
 
 			if (r == DialogResult.OK)
@@ -2882,7 +2882,7 @@ namespace PhoenixCards.GUI
 			// Creation du seeker
 			fr_ReputationSeeker seeker = new fr_ReputationSeeker();
 			seeker.Text = "Recherche d'une réputation";															// Changement de texte
-			seeker.btn_AddReputation.Visible = false;
+			seeker.btn_Add.Visible = false;
 			DialogResult r = seeker.ShowDialog();	
 
 			if (r == DialogResult.OK)
@@ -2937,7 +2937,7 @@ namespace PhoenixCards.GUI
 			// Creation du seeker
 			fr_DrugsTypeSeeker seeker				= new fr_DrugsTypeSeeker();
 			seeker.Text								= "Recherche d'un type de médicament...";															// Changement de texte
-			seeker.btn_AddReputation.Visible		= false;
+			seeker.btn_Add.Visible		= false;
 
 			DialogResult r							= seeker.ShowDialog();	
 

@@ -189,7 +189,7 @@ namespace Tests.PhoenixDLL.Seekers
 					_Fill(m);
 					Find<Button>(m, "btn_OK").PerformClick();
 				});
-				Find<Button>(s, "btn_AddReputation").PerformClick();
+				Find<Button>(s, "btn_Add").PerformClick();
 				DataGridView dgv = Find<DataGridView>(s, "dgv_Results");
 				Assert.Contains(_Text, dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[dgv.Columns[1].Name].Value));
 				s.Close();

@@ -90,7 +90,7 @@ namespace PhoenixDLL.GUI.Seekers
 		{
 			fr_DrugsTypeSeeker seek = new fr_DrugsTypeSeeker();
 			// The type picker is used only for selection here, so its add button is hidden.
-			seek.btn_AddReputation.Visible = false;
+			seek.btn_Add.Visible = false;
 			DialogResult result = seek.ShowDialog();
 			
 			if (result == DialogResult.OK)

@@ -28,7 +28,7 @@ namespace PhoenixDLL.GUI.Seekers.Root
 			this.rb_IsConformed = new System.Windows.Forms.RadioButton();
 			this.rb_Contains = new System.Windows.Forms.RadioButton();
 			this.dgv_Results = new System.Windows.Forms.DataGridView();
-			this.btn_AddReputation = new System.Windows.Forms.Button();
+			this.btn_Add = new System.Windows.Forms.Button();
 			this.btn_Delete = new System.Windows.Forms.Button();
 			this.btn_Close = new System.Windows.Forms.Button();
 			this.ss_Status = new System.Windows.Forms.StatusStrip();
@@ -91,16 +91,16 @@ namespace PhoenixDLL.GUI.Seekers.Root
 			this.dgv_Results.TabIndex = 2;
 			this.dgv_Results.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.CellDoubleClick_Results);
 			// 
-			// btn_AddReputation
+			// btn_Add
 			// 
-			this.btn_AddReputation.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.btn_AddReputation.Location = new System.Drawing.Point(3, 655);
-			this.btn_AddReputation.Name = "btn_AddReputation";
-			this.btn_AddReputation.Size = new System.Drawing.Size(90, 28);
-			this.btn_AddReputation.TabIndex = 3;
-			this.btn_AddReputation.Text = "Ajouter...";
-			this.btn_AddReputation.UseVisualStyleBackColor = true;
-			this.btn_AddReputation.Click += new System.EventHandler(this.Click_Add);
+			this.btn_Add.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.btn_Add.Location = new System.Drawing.Point(3, 655);
+			this.btn_Add.Name = "btn_Add";
+			this.btn_Add.Size = new System.Drawing.Size(90, 28);
+			this.btn_Add.TabIndex = 3;
+			this.btn_Add.Text = "Ajouter...";
+			this.btn_Add.UseVisualStyleBackColor = true;
+			this.btn_Add.Click += new System.EventHandler(this.Click_Add);
 			// 
 			// btn_Delete
 			// 
@@ -145,7 +145,7 @@ namespace PhoenixDLL.GUI.Seekers.Root
 			this.ClientSize = new System.Drawing.Size(517, 712);
 			this.Controls.Add(this.gb_SearchOptions);
 			this.Controls.Add(this.dgv_Results);
-			this.Controls.Add(this.btn_AddReputation);
+			this.Controls.Add(this.btn_Add);
 			this.Controls.Add(this.btn_Delete);
 			this.Controls.Add(this.btn_Close);
 			this.Controls.Add(this.ss_Status);
@@ -176,7 +176,7 @@ namespace PhoenixDLL.GUI.Seekers.Root
 		/// <summary>
 		/// Bouton "Ajouter...", que les appelants cachent quand le chercheur ne sert qu'à choisir.
 		/// </summary>
-		public System.Windows.Forms.Button btn_AddReputation;
+		public System.Windows.Forms.Button btn_Add;
 		private System.Windows.Forms.Button btn_Delete;
 		private System.Windows.Forms.Button btn_Close;
 		private System.Windows.Forms.StatusStrip ss_Status;
