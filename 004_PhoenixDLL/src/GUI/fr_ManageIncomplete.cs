@@ -349,33 +349,33 @@ namespace PhoenixDLL.GUI
 
             // In Access SQL double quotes delimit text. A NULL column never matches LIKE, so only
             // fields stored as empty text are listed.
-            string Behind = "SELECT * FROM Patient WHERE ";
+            string Query = "SELECT * FROM Patient WHERE ";
             if (sender == rb_Address)
-                Behind += "Adresse LIKE \"\";";
+                Query += "Adresse LIKE \"\";";
             else if (sender == rb_City)
-                Behind += "Ville LIKE \"\";";
+                Query += "Ville LIKE \"\";";
             else if (sender == rb_DOB)
-                Behind += "DateNaissance <= Date() - (108*365);";
+                Query += "DateNaissance <= Date() - (108*365);";
             else if (sender == rb_FamilyName)
-                Behind += "Nom LIKE \"\";";
+                Query += "Nom LIKE \"\";";
             else if (sender == rb_Mail)
-                Behind += "Mail LIKE \"\";";
+                Query += "Mail LIKE \"\";";
             else if (sender == rb_PersonalTel)
-                Behind += "Telephone_Prive LIKE \"\";";
+                Query += "Telephone_Prive LIKE \"\";";
             else if (sender == rb_POB)
-                Behind += "Lieu_Naissance LIKE \"\";";
+                Query += "Lieu_Naissance LIKE \"\";";
             else if (sender == rb_Profession)
-                Behind += "Profession LIKE \"\";";
+                Query += "Profession LIKE \"\";";
             else if (sender == rb_Surname)
-                Behind += "Prenom LIKE \"\";";
+                Query += "Prenom LIKE \"\";";
             else if (sender == rb_TelPro)
-                Behind += "Telephone_Professionel LIKE \"\";";
+                Query += "Telephone_Professionel LIKE \"\";";
             else if (sender == rb_Zip)
-                Behind += "Code_Postal LIKE \"\";";
+                Query += "Code_Postal LIKE \"\";";
             else if (sender == rb_Clear)
-                Behind = "";
+                Query = "";
 
-            ThreadRefresh th = new ThreadRefresh(this, Behind);
+            ThreadRefresh th = new ThreadRefresh(this, Query);
             th.Process();
         }
 
