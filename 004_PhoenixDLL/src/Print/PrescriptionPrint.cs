@@ -67,7 +67,7 @@ namespace PhoenixDLL.Print
                 {
                     Buffer = new string[vList.Count, 2];
 
-                    MaxWidth = new SizeF((float)e.PageSettings.Margins.Left, 0);
+                    MaxWidth = new SizeF(e.PageSettings.Margins.Left, 0);
 
                     fnt = new Font(fnt.Name, fnt.SizeInPoints, FontStyle.Bold);
 
@@ -101,7 +101,7 @@ namespace PhoenixDLL.Print
 
                     // With Y at 10, a font height of 12 and 3 line breaks, the rule is drawn at 10
                     // + 36 + 20 = 66.
-                    Position = new PointF(10, Position.Y + fnt.Height * +LineCount + 20);
+                    Position = new PointF(10, Position.Y + fnt.Height * LineCount + 20);
                     e.Graphics.DrawLine(new Pen(Color.Gray), Position, new PointF(Position.X + e.PageSettings.Margins.Right, Position.Y));
 
 
