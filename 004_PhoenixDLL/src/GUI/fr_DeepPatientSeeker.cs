@@ -404,13 +404,13 @@ namespace PhoenixDLL.GUI
                 return;
             }
             PatientManager pm = PatientManager.Create((int)this.dgv_Result.SelectedRows[0].Cells["id_Patient"].Value);
-            fr_PatientManager pType = new fr_PatientManager();
-            pType.Text = "Modification de patient";
-            pType.Manager = pm;
-            pType.Use = Use.Update;
-            pType.Size = new Size(pType.Size.Width, 600);
-            pType.ShowDialog();
-            pType.Dispose();
+            fr_PatientManager manager = new fr_PatientManager();
+            manager.Text = "Modification de patient";
+            manager.Manager = pm;
+            manager.Use = Use.Update;
+            manager.Size = new Size(manager.Size.Width, 600);
+            manager.ShowDialog();
+            manager.Dispose();
         }
         /// <summary>
         /// Evenement d'appui de la souris sur la dgv
