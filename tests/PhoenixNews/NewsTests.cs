@@ -146,7 +146,7 @@ namespace Tests.PhoenixNews
 				grid.CurrentCell = grid.Rows[2].Cells["Title"];
 				Assert.Equal(2, grid.SelectedRows[0].Index);
 				Assert.Single(grid.SelectedRows);
-				Call(frame, "Event_MouseDown_DataGridView", grid, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+				Call(frame, "Event_MouseUp_DataGridView", grid, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 				AssertShown(frame, "C", "<p>html C</p>");
 
 				Get<Button>(frame, "btn_Forum").PerformClick();

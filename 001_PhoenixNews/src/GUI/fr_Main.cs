@@ -112,7 +112,7 @@ namespace PhoenixNews.GUI
 			this.dgv_List.ShowEditingIcon = false;
 			this.dgv_List.Size = new System.Drawing.Size(330, 68);
 			this.dgv_List.TabIndex = 1;
-			this.dgv_List.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Event_MouseDown_DataGridView);
+			this.dgv_List.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Event_MouseUp_DataGridView);
 			this.dgv_List.Resize += new System.EventHandler(this.Event_Resize_DataGridView);
 			// 
 			// tv_List
@@ -405,7 +405,7 @@ namespace PhoenixNews.GUI
 			wb_Browser.Refresh();
 		}
 
-		private void Event_MouseDown_DataGridView(object sender, System.Windows.Forms.MouseEventArgs e)
+		private void Event_MouseUp_DataGridView(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			try
 			{
