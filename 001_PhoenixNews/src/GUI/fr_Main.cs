@@ -30,7 +30,7 @@ namespace PhoenixNews.GUI
 		private System.Windows.Forms.Button btn_Bug;
 
 		public ViewMode vViewMode;
-		private System.Windows.Forms.HtmlDocument _HtmlDocument;
+		private System.Windows.Forms.HtmlDocument vHtmlDocument;
 		private string vHtml;
 
 		/// <summary>
@@ -399,8 +399,8 @@ namespace PhoenixNews.GUI
 		private void Event_DocumentCompleted(object sender, System.Windows.Forms.WebBrowserDocumentCompletedEventArgs e)
 		{
 			if (vHtml == null) return;
-			_HtmlDocument = wb_Browser.Document;
-			_HtmlDocument.Write(vHtml);
+			vHtmlDocument = wb_Browser.Document;
+			vHtmlDocument.Write(vHtml);
 			vHtml = null;
 			wb_Browser.Refresh();
 		}
