@@ -123,7 +123,7 @@ namespace Tests.PhoenixUpdate
                     _Manager.UpdateChanged += (s, e) =>
                     {
                         lock (_Messages) _Messages.Add(e.MessageToDisplay);
-                        if (e.IsUpated) { _HasError = e.HasError; _Done.Set(); }
+                        if (e.IsUpdated) { _HasError = e.HasError; _Done.Set(); }
                     };
 
                     _Manager.Fill();

@@ -249,7 +249,7 @@ namespace PhoenixUpdate.Class
                 _Dir = PhoenixPath;
 
                 _Args.IsDownloading = false;
-                _Args.IsUpated = false;
+                _Args.IsUpdated = false;
                 _Args.MessageToDisplay = "\r\nRépertoire d'installation: " + _Dir;
 
                 this.OnUpdateChanged(_Args);
@@ -258,7 +258,7 @@ namespace PhoenixUpdate.Class
             {
                 _Args.MessageToDisplay = string.Format("\r\nImpossible de trouver les fichiers de Phoenix Suite dans la base de registre! [{0}]", _ex.Message);
                 _Args.HasError = true;
-                _Args.IsUpated = true;
+                _Args.IsUpdated = true;
                 this.OnUpdateChanged(_Args);
                 return;
             }
@@ -269,7 +269,7 @@ namespace PhoenixUpdate.Class
             {
                 _Args.MessageToDisplay = string.Format("\r\nImpossible de télécharger la mise à jour! [{0}]", e.Error != null ? e.Error.Message : "annulé");
                 _Args.HasError = true;
-                _Args.IsUpated = true;
+                _Args.IsUpdated = true;
                 this.OnUpdateChanged(_Args);
                 return;
             }
@@ -290,7 +290,7 @@ namespace PhoenixUpdate.Class
             {
                 _Args.MessageToDisplay = string.Format("\r\nImpossible de décompresser les fichiers! [{0}]", _ex.Message);
                 _Args.HasError = true;
-                _Args.IsUpated = true;
+                _Args.IsUpdated = true;
                 this.OnUpdateChanged(_Args);
                 return;
             }
@@ -312,7 +312,7 @@ namespace PhoenixUpdate.Class
                     if (_Fi.Name != "ICSharpCode.SharpZipLib.dll" && _Fi.Name != "PhoenixUpdate.exe")
                     {
                         _Args.MessageToDisplay = "\r\nImpossible de copier " + _Fi.Name + "!";
-                        _Args.IsUpated = true;
+                        _Args.IsUpdated = true;
                         _Args.HasError = true;
                         this.OnUpdateChanged(_Args);
                         return;
@@ -333,7 +333,7 @@ namespace PhoenixUpdate.Class
                 catch (Exception)
                 {
                     _Args.MessageToDisplay = "\r\nImpossible de traiter le fichier d'options!";
-                    _Args.IsUpated = true;
+                    _Args.IsUpdated = true;
                     _Args.HasError = true;
                     this.OnUpdateChanged(_Args);
                     return;
@@ -363,7 +363,7 @@ namespace PhoenixUpdate.Class
                 }
                 catch (Exception) { }
 
-                _Args.IsUpated = true;
+                _Args.IsUpdated = true;
                 _Args.HasError = false;
                 this.OnUpdateChanged(_Args);
             }
@@ -371,7 +371,7 @@ namespace PhoenixUpdate.Class
             catch (Exception)
             {
                 _Args.MessageToDisplay = "\r\nImpossible d'exécuter les opérations complémentaires!\r\n";
-                _Args.IsUpated = true;
+                _Args.IsUpdated = true;
                 _Args.HasError = true;
                 this.OnUpdateChanged(_Args);
             }
@@ -405,7 +405,7 @@ namespace PhoenixUpdate.Class
         public bool IsDownloading { get; set; }
         public int DownloadPercentage { get; set; }
         public string MessageToDisplay { get; set; }
-        public bool IsUpated { get; set; }
+        public bool IsUpdated { get; set; }
         public bool HasError { get; set; }
     }
 }

@@ -63,7 +63,7 @@ namespace PhoenixUpdate.GUI
             m_UpdateGui = new UpdateGuiHandler(RefreshProgressBar);
             m_UpdateGui(e);
 
-            if (e.IsUpated == true)
+            if (e.IsUpdated == true)
             {
                 if (!e.HasError)
                 {
