@@ -33,7 +33,7 @@ namespace PhoenixCards.GUI
 	{
 		#region Attributes
 
-		private const string vFrameTxr = "Phoenix - Pata";
+		private const string vFrameText = "Phoenix - Pata";
 		private bool vIsSaved = true;
 		private OleDbSql SqlManager = new OleDbSql( Options.Instance.Path );
 		private Options opt = Options.GetInstance();
@@ -1825,7 +1825,7 @@ namespace PhoenixCards.GUI
 			this.MainMenuStrip = this.ms_Menu;
 			this.Name = "fr_Main";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = vFrameTxr;
+			this.Text = vFrameText;
 			this.Load += new System.EventHandler(this.Event_FrameLoad);
 			this.Enter += new System.EventHandler(this.Event_FrameEnter);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Event_FormClosing);
