@@ -3077,12 +3077,11 @@ namespace PhoenixCards.GUI
 			{
 				return;
 			}
-			Macro[] buffer = this.vMacros;
 			this.tssb_Macro.DropDownItems.Clear();
 			this.tsMenu_Macro.DropDownItems.Clear();
 			int i = 0;
 
-			foreach (Macro macro in buffer)
+			foreach (Macro macro in this.vMacros)
 			{
 				ToolStripMenuItem wSplitChild = new ToolStripMenuItem();
 				ToolStripMenuItem wMenuChild = new ToolStripMenuItem();
@@ -3398,13 +3397,12 @@ namespace PhoenixCards.GUI
 			}
 
 			vPatientManager = _SelectedItem;
-			CardsInfo ci = _CardsInfo;
 
-			tb_FicheMed.Text = ci.Cards;
+			tb_FicheMed.Text = _CardsInfo.Cards;
 
 			// Snapshot of the record as loaded; MenuClick_Previous restores this slot.
-			this.vPreviousState[5] = ci.Cards;
-			this.m_Highlight(ci.Cards);
+			this.vPreviousState[5] = _CardsInfo.Cards;
+			this.m_Highlight(_CardsInfo.Cards);
 			this.UpdateAge();
 			// Word tracking for typed highlighting starts at the end of the loaded text.
 			this.m_StartIdx = this.tb_FicheMed.Text.Length;
