@@ -2420,8 +2420,8 @@ namespace PhoenixCards.GUI
         /// </summary>
         private void Click_ToolStripSplitButton(object sender, EventArgs e)
         {
-            ToolStripSplitButton sendButton = (ToolStripSplitButton)sender;
-            sendButton.ShowDropDown();
+            ToolStripSplitButton splitButton = (ToolStripSplitButton)sender;
+            splitButton.ShowDropDown();
         }
 
         /// <summary>
