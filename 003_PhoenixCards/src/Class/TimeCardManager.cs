@@ -21,7 +21,7 @@ namespace PhoenixCards.Class
         
         private PatientManager vPatientManager;
         private OleDbSql SqlManager = new OleDbSql(Options.Instance.Path);
-        private ArrayList vMeetingManager = new ArrayList();
+        private ArrayList vMeetings = new ArrayList();
         private bool vHasRendezVous;
 
         #endregion
@@ -70,7 +70,7 @@ namespace PhoenixCards.Class
                     lMeetingManager.Payed = (bool)lDataSet.Tables[0].Rows[i]["a_paye"];
                     lMeetingManager.Start = (DateTime)lDataSet.Tables[0].Rows[i]["Debut"];
                     lMeetingManager.Title = lDataSet.Tables[0].Rows[i]["Titre"].Equals(DBNull.Value) ? "" : (string)lDataSet.Tables[0].Rows[i]["Titre"];
-                    vMeetingManager.Add(lMeetingManager);
+                    vMeetings.Add(lMeetingManager);
                 }
             }
             else
@@ -89,7 +89,7 @@ namespace PhoenixCards.Class
 
         public ArrayList Meetings
         {
-            get { return vMeetingManager; }
+            get { return vMeetings; }
         }
 
         public bool HasRendezVous
