@@ -332,16 +332,13 @@ namespace PhoenixCards.Class
         /// </summary>
         public IEnumerator GetEnumerator()
         {
-            string key;
             KeywordItem item;
 
             foreach (string keyFamily in m_KeywordFamilies)
             {
-                key = keyFamily;
-
                 item = new KeywordItem();
-                item.Color = key;
-                item.Keywords = (string)m_Keywords[key];
+                item.Color = keyFamily;
+                item.Keywords = (string)m_Keywords[keyFamily];
 
                 yield return item;
             }
