@@ -76,8 +76,7 @@ namespace PhoenixCards.Presenter
 				{
 					if(lChildNode["Title"].InnerText == lMacroToAdd.Title)
 					{
-						string lMessage = "This node already exists";
-						throw new Exception(lMessage);
+						throw new Exception("This node already exists");
 					}
 				}
 				XmlElement lRootNode = m_XmlDocument.DocumentElement;
