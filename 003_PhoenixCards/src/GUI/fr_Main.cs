@@ -3494,11 +3494,11 @@ namespace PhoenixCards.GUI
 				#endregion
 
 				#region Regex splitting
-				string[] lines = Reg.Split(_TextToHighlight);
+				string[] tokens = Reg.Split(_TextToHighlight);
 				#endregion
 
 				#region Highlight text
-				for (int i = 0; i < lines.Length; i++)
+				for (int i = 0; i < tokens.Length; i++)
 				{
 					tb_FicheMed.SelectionColor = Color.Black;
 					tb_FicheMed.SelectionFont = new Font("Courier New", 10.0F, FontStyle.Regular);
@@ -3515,7 +3515,7 @@ namespace PhoenixCards.GUI
 						string[] words = Regex.Split(key.Keywords, " ");
 						foreach (string word in words)
 						{
-							if (word.ToLower() == lines[i].ToLower())
+							if (word.ToLower() == tokens[i].ToLower())
 							{
 								tb_FicheMed.SelectionColor = wColor;
 								tb_FicheMed.SelectionFont = new Font("Courier New", 10.0F, FontStyle.Bold);
@@ -3526,12 +3526,12 @@ namespace PhoenixCards.GUI
 						}
 					}
 					
-					tb_FicheMed.SelectedText = lines[i];
+					tb_FicheMed.SelectedText = tokens[i];
 					// Mono does not style text inserted at an empty selection, so the inserted token is styled afterwards.
-					tb_FicheMed.Select(tb_FicheMed.SelectionStart - lines[i].Length, lines[i].Length);
+					tb_FicheMed.Select(tb_FicheMed.SelectionStart - tokens[i].Length, tokens[i].Length);
 					tb_FicheMed.SelectionColor = wTokenColor;
 					tb_FicheMed.SelectionFont = new Font("Courier New", 10.0F, wTokenStyle);
-					tb_FicheMed.Select(tb_FicheMed.SelectionStart + lines[i].Length, 0);
+					tb_FicheMed.Select(tb_FicheMed.SelectionStart + tokens[i].Length, 0);
 				}
 				#endregion
 
