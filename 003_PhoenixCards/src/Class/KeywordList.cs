@@ -312,9 +312,7 @@ namespace PhoenixCards.Class
             }
 
             // The index keeps growing past the end until Reset is called.
-            int index = ++m_Index;
-
-            return (index < m_KeywordFamilies.Length);
+            return (++m_Index < m_KeywordFamilies.Length);
         }
 
         public void Reset()
