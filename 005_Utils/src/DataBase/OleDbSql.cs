@@ -38,9 +38,7 @@ namespace Utils.DataBase
 				OleDbCommand oIdCom = new OleDbCommand("SELECT @@IDENTITY", oConn);
 				oIdCom.CommandType = CommandType.Text;
 
-				object oReturnValue = oIdCom.ExecuteScalar();
-
-				return oReturnValue;
+				return oIdCom.ExecuteScalar();
 			}
 			catch (System.Data.OleDb.OleDbException)
 			{
@@ -74,9 +72,7 @@ namespace Utils.DataBase
 
 				// Fill opens and closes a closed connection by itself, so no explicit Open is
 				// needed here.
-				int iRowsReturned = oDa.Fill(_ds);
-
-				return iRowsReturned;
+				return oDa.Fill(_ds);
 			}
 			catch (System.Data.OleDb.OleDbException)
 			{
@@ -121,9 +117,7 @@ namespace Utils.DataBase
 					oConn.Open();
 				}
 
-				object oReturnValue = oCom.ExecuteScalar();
-
-				return oReturnValue;
+				return oCom.ExecuteScalar();
 			}
 			catch (System.Data.OleDb.OleDbException)
 			{
@@ -175,9 +169,7 @@ namespace Utils.DataBase
 					oConn.Open();
 				}
 
-				int iRowsAffected = oCom.ExecuteNonQuery();
-
-				return iRowsAffected;
+				return oCom.ExecuteNonQuery();
 			}
 			catch (System.Data.OleDb.OleDbException)
 			{
