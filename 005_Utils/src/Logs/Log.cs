@@ -285,9 +285,7 @@ namespace Utils.Logs
 				if (!Directory.Exists(CommandPath + "\\Log"))
 				{
 					string sCreateDir = CommandPath + "\\Log";
-					string test = sCreateDir;	// Just to see the path
-
-					Console.WriteLine(test);
+					Console.WriteLine(sCreateDir);
 
 					Directory.CreateDirectory(sCreateDir);
 				}

@@ -144,8 +144,7 @@ namespace Utils.Logs
             get
             {
                 string temp = this.Date.ToShortDateString() + "["+this.Date.ToLongTimeString()+"]";
-                string[] ReturnMe = new string[] { temp, this.Type.ToString(), this.Title, this.Message };
-                return ReturnMe;
+                return new string[] { temp, this.Type.ToString(), this.Title, this.Message };
             }
         }
 

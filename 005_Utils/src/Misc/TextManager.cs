@@ -73,8 +73,7 @@ namespace Utils.Misc
             {
                 return 0;
             }
-            string[] temp = _Value.Split(_SubValue, System.StringSplitOptions.None);
-            return temp.Length;
+            return _Value.Split(_SubValue, System.StringSplitOptions.None).Length;
         }
 
         /// <summary>
