@@ -8,7 +8,7 @@ namespace Tests
 {
 	/// <summary>
 	/// A fresh practice database for a test: a temporary .mdb (SQLite, as stubs/JetOleDb opens it) made from
-	/// 004_PhoenixDLL/Database/GestionPatient.sql, embedded in the test assembly.
+	/// PhoenixDLL/Database/GestionPatient.sql, embedded in the test assembly.
 	/// </summary>
 	public static class TestDatabase
 	{
