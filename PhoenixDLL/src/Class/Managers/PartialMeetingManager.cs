@@ -63,7 +63,7 @@ namespace PhoenixDLL.Class.Managers
         Category("1- Patient"),
         Description("Selectionne le patient du rendez-vous"),
         DisplayName("Patient")]
-        public new PatientManager vPatient
+        public PatientManager vPatient
         {
             // Private setter; the grid shows it read-only, and it is written only through Patient.
             private set { base.Patient = value; }
